@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Database.Administrator
+{
+    public class Categories
+    {
+        public static List<CategoryItem> ToList()
+        {
+            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            {
+                // All categories, sorted by Name.
+                return data.Items("SELECT * FROM Categories ORDER BY Name", typeof(CategoryItem)).Cast<CategoryItem>().ToList();
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Database.Administrator
+{
+    public class Genres
+    {
+    }
+}

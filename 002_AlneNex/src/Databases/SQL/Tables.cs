@@ -1,0 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using System.Data.SQLite;
+using System.Data;
+
+namespace Databases.SQL
+{
+    public class Tables
+    {
+        SQLLite mSQLLite;
+
+        public Tables(SQLLite sqllite)
+        {
+            this.mSQLLite = sqllite;
+        }
+
+        public bool Exists(string TableName)
+        {
+            bool ret = false;
+
+            if (!this.mSQLLite.IsOpen)
+                this.mSQLLite.Open();
+
+            if (this.mSQLLite.IsOpen)
+            {
+                if (this.mSQLLite != null && mSQLLite.IsOpen)
+                {
+                    string sql = "SELECT DISTINCT tbl_name from sqlite_master WHERE tbl_name = '" + (TableName ?? String.Empty).Replace("'", "''") + "'";
+                    int n = mSQLLite.ExecuteScaler(sql);
+
+                    if (n > 0)
+                        ret = true;
+                }
+            }
+
+            return ret;
+        }
+
+        public void Check(XmlDocument xmlfile)
+        {
+            try
+            {
+                if (xmlfile != null && !String.IsNullOrEmpty(xmlfile.OuterXml))
+                {
+                    XmlNodeList nodes = xmlfile.SelectNodes("tables/table");
+
+                    if (nodes != null && nodes.Count > 0)
+                    {
+                        foreach (XmlNode node in nodes)
+                        {
+                            string name = null;
+
+                            if (node.Attributes != null && node.Attributes.Count > 0)
+                            {
+                                XmlAttribute attr = node.Attributes["name"];
+
+                                if (attr != null)
+                                    name = attr.Value;
+                            }
+
+                            if (!String.IsNullOrEmpty(name))
+                            {
+                                List<Column> columns = new List<Column>();
+
+                                if (node.HasChildNodes)
+                                {
+                                    XmlNode node2 = node.SelectSingleNode("fields");
+
+                                    if (node2.HasChildNodes)
+                                    {
+                                        for (int i = 0; i < node2.ChildNodes.Count; i++)
+                                        {
+                                            string s = node2.ChildNodes[i].Name;
+                                            string s2 = node2.ChildNodes[i].InnerText;
+                                            DataTypes datatype = DataTypes.INTEGER;
+                                            int size = -1;
+
+                                            int attributes = 0;
+
+                                            if (s2.ToLower() == "integer")
+                                                datatype = DataTypes.INTEGER;
+                                            else if (s2.ToLower() == "real")
+                                                datatype = DataTypes.REAL;
+                                            else if (s2.ToLower() == "text")
+                                                datatype = DataTypes.TEXT;
+                                            else if (s2.ToLower() == "blob")
+                                                datatype = DataTypes.BLOB;
+                                            else if (s2.ToLower() == "numeric")
+                                                datatype = DataTypes.NUMERIC;
+
+                                            XmlAttributeCollection attrs = node2.ChildNodes[i].Attributes;
+
+                                            if (attrs != null && attrs.Count > 0)
+                                            {
+                                                for (int k = 0; k < attrs.Count; k++)
+                                                {
+                                                    XmlAttribute attr = attrs[k];
+                                                    string n = attr.Name;
+
+                                                    if (n.ToLower() == "primarykey")
+                                                        attributes += 1;
+                                                    else if (n.ToLower() == "notnull")
+                                                        attributes += 2;
+                                                    else if (n.ToLower() == "collatenocase")
+                                                        attributes += 4;
+                                                    else if (n.ToLower() == "size")
+                                                        size = int.Parse(attr.Value);
+                                                }
+                                            }
+
+                                            columns.Add(new Column(s, datatype, size, attributes));
+
+                                        }
+                                    }
+
+                                }
+
+                                if (columns != null && columns.Count > 0)
+                                {
+                                    // does it exist?
+                                    bool exists = this.Exists(name);
+
+                                    if (exists)
+                                    {
+                                        // if it exists then lets compare the fields and make any changes when we have to.
+                                        this.Update(name, columns);
+                                    }
+                                    else
+                                    {
+                                        this.Create(name, columns);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception )
+            {
+            }
+        }
+
+        public void Create(string TableName, List<Column> Columns)
+        {
+            string sql = "CREATE TABLE " + TableName + " (";
+
+            for (int i = 0; i < Columns.Count; i++)
+            {
+                Column column = Columns[i];
+
+                sql = sql + column.Name + " " + column.DataType.ToString();
+
+                if (column.Attributes != 0)
+                {
+                    switch ((Column.ColumnAttributes)column.Attributes)
+                    {
+                        case Column.ColumnAttributes.PrimaryKey:
+                            sql += " PRIMARY KEY";
+                            break;
+                        case Column.ColumnAttributes.NotNull:
+                            sql += " NOT NULL";
+                            break;
+                        case Column.ColumnAttributes.NotNullPrimaryKey:
+                            sql += " PRIMARY KEY NOT NULL";
+                            break;
+                        case Column.ColumnAttributes.COLLATE_NOCASE:
+                            sql += " COLLATE NOCASE";
+                            break;
+                    }
+                }
+
+                if (Columns.IndexOf(column) < Columns.Count - 1)
+                    sql += ",";
+            }
+
+            sql += ")";
+
+            int n = mSQLLite.ExecuteNonQuery(sql);
+        }
+
+        private void Update(string tablename, List<Column> columns)
+        {
+            //check the fields exist, if not create them.
+            List<Column> tablecolumns = this.Columns(tablename);
+
+            if (tablecolumns != null && tablecolumns.Count > 0)
+            {
+                for (int j = 0; j < columns.Count; j++)
+                {
+                    int n = -1;
+
+                    for (int k = 0; k < tablecolumns.Count; k++)
+                    {
+                        Column c2 = tablecolumns[k];
+
+                        if (c2.Name == columns[j].Name)
+                        {
+                            n = tablecolumns.IndexOf(c2);
+                            break;
+                        }
+                    }
+
+                    if (n == -1)
+                    {
+                        Column column = columns[j];
+
+                        if (column != null)
+                        {
+                            string sql = "ALTER TABLE " + tablename + " ADD COLUMN ";
+                            sql = sql + column.Name + " " + column.DataType.ToString();
+
+                            if (column.Attributes != 0)
+                            {
+                                switch ((Column.ColumnAttributes)column.Attributes)
+                                {
+                                    case Column.ColumnAttributes.PrimaryKey:
+                                        sql += " PRIMARY KEY";
+                                        break;
+                                    case Column.ColumnAttributes.NotNull:
+                                        sql += " NOT NULL";
+                                        break;
+                                    case Column.ColumnAttributes.NotNullPrimaryKey:
+                                        sql += " PRIMARY KEY NOT NULL";
+                                        break;
+                                    case Column.ColumnAttributes.COLLATE_NOCASE:
+                                        sql += " COLLATE NOCASE";
+                                        break;
+                                }
+                            }
+
+                            mSQLLite.ExecuteNonQuery(sql);
+                        }
+                    }
+                }
+            }
+        }
+
+        public List<Column> Columns(string tablename)
+        {
+            List<Column> columns = new List<Column>();
+
+            string sql = "PRAGMA table_info(\"" + (tablename ?? String.Empty).Replace("\"", "\"\"") + "\")";
+
+            SQLiteCommand command = new SQLiteCommand(sql, this.mSQLLite.Connection());
+
+            if (command != null)
+            {
+                DataTable dt = null;
+                SQLiteDataAdapter da = null;
+
+                try
+                {
+                    dt = new DataTable();
+                    da = new SQLiteDataAdapter(command);
+
+                    da.Fill(dt);
+
+                    for (int i = 0; i < dt.Rows.Count; i++)
+                    {
+                        string s3 = dt.Rows[i]["name"].ToString();
+                        string s4 = dt.Rows[i]["type"].ToString();
+
+                        DataTypes datatype = DataTypes.INTEGER;
+                        if (s4.ToUpper() == "INTEGER")
+                            datatype = DataTypes.INTEGER;
+                        else if (s4.ToUpper() == "REAL")
+                            datatype = DataTypes.REAL;
+                        else if (s4.ToUpper() == "TEXT")
+                            datatype = DataTypes.TEXT;
+                        else if (s4.ToUpper() == "BLOB")
+                            datatype = DataTypes.BLOB;
+                        else if (s4.ToUpper() == "NUMERIC")
+                            datatype = DataTypes.NUMERIC;
+
+                        columns.Add(new Column(s3, datatype));
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                finally
+                {
+                    if (da != null)
+                    {
+                        da.Dispose();
+                        da = null;
+                    }
+
+                    if (dt != null)
+                    {
+                        dt.Clear();
+                        dt = null;
+                    }
+
+                    if (command != null)
+                    {
+                        command.Dispose();
+                        command = null;
+                    }
+                }
+            }
+
+            if (columns != null && columns.Count > 0)
+                return columns;
+            else
+
+                return null;
+        }
+    }
+}
