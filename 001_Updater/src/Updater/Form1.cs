@@ -16,7 +16,7 @@ namespace Updater
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            string pRemotePath = "http://updates.example/Amiga";
+            string pRemotePath = Properties.Settings.Default.UpdateAddress;
             string pLocalPath = Application.StartupPath;
             string pTempPath = Path.GetTempPath();
             string pXmlFile = "AmigaSuite.xml";

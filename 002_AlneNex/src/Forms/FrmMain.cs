@@ -170,7 +170,7 @@ namespace Forms
             ShowInTaskbar = true;
 
             if (Updater.AvailableInDownloadedDirectory())
-                Updater.CopyToDestination("http://www.alnenex.com/Amiga", "AmigaSuite.xml");
+                Updater.CopyToDestination(AmigaDiskValidator.Properties.Settings.Default.UpdateAddress, "AmigaSuite.xml");
 
         }
 
@@ -1452,7 +1452,8 @@ namespace Forms
                                                             }
 
                                                             // Add the zipped file to the zip node.
-                                                            zipNode.Nodes.Add(new FileNode(zippedFile.Name, rom.RomID, zippedFile.FullName, zippedFileType, FileStatusTypes.Available));
+                                                            FileNode zippedNode = new FileNode(zippedFile.Name, rom.RomID, zippedFile.FullName, zippedFileType, FileStatusTypes.Available);
+                                                            zipNode.Nodes.Add(zippedNode);
 
                                                             // Save the zipped file record.
                                                             if (!Database.User.Files.ExistsByParent(zipNode.FileID, zippedFile.Name))
@@ -1470,6 +1471,9 @@ namespace Forms
                                                                 Database.User.Files.Insert(userZippedFile);
                                                                 mFoundRoms = true;
                                                             }
+
+                                                            // The entry node takes its record's FileID, so that deleting the zip deletes the entry's record too.
+                                                            zippedNode.FileID = Database.User.Files.ToListByParentFileID(zipNode.FileID).First(F => F.Name == zippedFile.Name).FileID;
 
                                                         }
 

@@ -12,5 +12,14 @@ namespace Updater.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://updates.example/Amiga")]
+        public string UpdateAddress {
+            get {
+                return ((string)(this["UpdateAddress"]));
+            }
+        }
     }
 }

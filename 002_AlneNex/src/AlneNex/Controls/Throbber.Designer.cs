@@ -338,6 +338,8 @@ namespace AlneNex.Controls {
         /// Constructor
         /// </summary>
         public Throbber() {
+            // The segments are set before InitializeComponent, whose auto scaling resizes the control.
+            this.NumberOfSegments = 8;
             InitializeComponent();
 
             SetStyle( ControlStyles.UserPaint, true );
@@ -347,7 +349,6 @@ namespace AlneNex.Controls {
             UpdateStyles();
 
             this.mGap = 2;
-            this.NumberOfSegments = 8;
             this.mSegmentHeight = 0.25f;
             this.mColourFrom = Color.Red;
             this.mColourTo = Color.Black;

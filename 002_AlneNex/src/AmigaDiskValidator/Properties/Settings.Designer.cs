@@ -12,5 +12,15 @@ namespace AmigaDiskValidator.Properties
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.alnenex.com/Amiga")]
+        public string UpdateAddress
+        {
+            get
+            {
+                return ((string)(this["UpdateAddress"]));
+            }
+        }
     }
 }

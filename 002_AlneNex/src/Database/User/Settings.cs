@@ -14,7 +14,7 @@ namespace Database.User
             using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
             {
                 // The as cast yields null when no SettingItem comes back.
-                SettingItem setting = data.Item("SELECT * FROM Settings WHERE SettingsID=1", typeof(SettingItem)) as SettingItem;
+                SettingItem setting = data.Item("SELECT * FROM Settings WHERE SettingID=1", typeof(SettingItem)) as SettingItem;
                 return setting;
             }
         }
@@ -27,7 +27,7 @@ namespace Database.User
         {
             using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
             {
-                SettingItem setting = data.Item("SELECT * FROM Settings WHERE SettingsID=1", typeof(SettingItem)) as SettingItem;
+                SettingItem setting = data.Item("SELECT * FROM Settings WHERE SettingID=1", typeof(SettingItem)) as SettingItem;
                 return setting != null;
             }
         }
@@ -53,7 +53,7 @@ namespace Database.User
         {
             using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
             {
-                return (data.Update("Settings", setting.ToFields(), "SettingsID=1") != 0);
+                return (data.Update("Settings", setting.ToFields(), "SettingID=1") != 0);
             }
         }
     }

@@ -331,6 +331,9 @@ namespace Databases.SQL
 
             switch (name)
             { 
+                case "System.Boolean":
+                    ret = Convert.ToBoolean(obj);
+                    break;
                 case "System.Byte":
                     ret = Convert.ToByte(obj);
                     break;
@@ -438,7 +441,7 @@ namespace Databases.SQL
             return ret;
         }
 
-        public int Update(string tablename, List<Field> fields, string WHERE, string AND)
+        public int Update(string tablename, List<Field> fields, string WHERE, string AND = null)
         {
             int ret = 0;
 
@@ -539,7 +542,7 @@ namespace Databases.SQL
             return ret;
         }
 
-        public int Delete(string tablename, string WHERE, string AND)
+        public int Delete(string tablename, string WHERE, string AND = null)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("DELETE FROM " + QuoteIdentifier(tablename));

@@ -70,6 +70,8 @@ namespace Databases.SQL
                 throw new Exception("Path or Name has not been initialised");
 
             mConnection = new SQLiteConnection(String.Format("URI=file:{0}", mFullName));
+            // A new connection may be disposed again, so the next using block closes it too.
+            this.mDisposed = false;
 
             if (mConnection != null)
                 mConnection.Open();

@@ -51,7 +51,9 @@ namespace AlneNex.Controls._TreeView
             // A VisualStyleRenderer needs visual styles enabled, otherwise constructing it throws;
             // the opened glyph's size is used for both states.
             VisualStyleRenderer renderer = new VisualStyleRenderer(VisualStyleElement.TreeView.Glyph.Opened);
-            return renderer.GetPartSize(graphics, ThemeSizeType.True);
+            Size size = renderer.GetPartSize(graphics, ThemeSizeType.True);
+            // Mono's themes report an empty size for the glyph; the 9 x 9 box is used then.
+            return size.IsEmpty ? new Size(9, 9) : size;
         }
 
         /// <summary>
