@@ -190,17 +190,18 @@ namespace AlneNex.Controls
         /// </summary>
         private void Hook_Node(TreeViewNode node)
         {
-            // Removed first, so a node that joins again is not followed twice.
+            // Removed first, so a node that joins again is not followed twice. A node's events
+            // carry the same arguments as the tree's own collection, so the same handlers serve.
             node.ExpandChanged -= Node_ExpandChanged;
             node.ExpandChanged += Node_ExpandChanged;
-            node.Added -= Node_Added;
-            node.Added += Node_Added;
-            node.AddedRange -= Node_AddedRange;
-            node.AddedRange += Node_AddedRange;
-            node.Remove -= Node_Removed;
-            node.Remove += Node_Removed;
-            node.RemoveAt -= Node_RemovedAt;
-            node.RemoveAt += Node_RemovedAt;
+            node.Added -= Nodes_Added;
+            node.Added += Nodes_Added;
+            node.AddedRange -= Nodes_AddedRange;
+            node.AddedRange += Nodes_AddedRange;
+            node.Remove -= Nodes_Removed;
+            node.Remove += Nodes_Removed;
+            node.RemoveAt -= Nodes_RemovedAt;
+            node.RemoveAt += Nodes_RemovedAt;
 
             foreach (TreeViewNode child in node.Nodes)
                 Hook_Node(child);
@@ -236,29 +237,6 @@ namespace AlneNex.Controls
         }
 
         private void Node_ExpandChanged(object sender, EventArgs e)
-        {
-            Invalidate();
-        }
-
-        private void Node_Added(object sender, AddedEventArgs e)
-        {
-            Hook_Node(e.Node);
-            Invalidate();
-        }
-
-        private void Node_AddedRange(object sender, AddedRangeEventArgs e)
-        {
-            foreach (TreeViewNode node in e.Nodes)
-                Hook_Node(node);
-            Invalidate();
-        }
-
-        private void Node_Removed(object sender, RemovedEventArgs e)
-        {
-            Invalidate();
-        }
-
-        private void Node_RemovedAt(object sender, RemovedAtEventArgs e)
         {
             Invalidate();
         }
