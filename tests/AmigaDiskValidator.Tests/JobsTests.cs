@@ -239,6 +239,13 @@ public class JobsTests
             Assert.Empty(Files.ToListByGameID(4));
             Assert.Empty(Files.ToListByParentFileID(zip.FileID));
             Assert.Empty(Node(main, "B", "Brick Baron").Nodes);
+
+            // Scanned again after the category is loaded again, the zip still holds its entry once.
+            Scan(main, "BtnFolder");
+            Press(main, "B");
+            Press(main, "B");
+            Drive(Get<Button>(main, "BtnSearch").PerformClick, F => Button(F, "BtnFolder"), Accept);
+            Assert.Equal("Brick Baron.adf", Node(main, "B", "Brick Baron", "Brick Baron.zip").Nodes.Single().Text);
         }
     }
 

@@ -1453,7 +1453,8 @@ namespace Forms
 
                                                             // Add the zipped file to the zip node.
                                                             FileNode zippedNode = new FileNode(zippedFile.Name, rom.RomID, zippedFile.FullName, zippedFileType, FileStatusTypes.Available);
-                                                            zipNode.Nodes.Add(zippedNode);
+                                                            if (!zipNode.Nodes.Any(F => F.Text == zippedFile.Name))
+                                                                zipNode.Nodes.Add(zippedNode);
 
                                                             // Save the zipped file record.
                                                             if (!Database.User.Files.ExistsByParent(zipNode.FileID, zippedFile.Name))
