@@ -60,7 +60,7 @@ namespace AlneNex.Controls
             var size2 = ClientRectangle.Height > ClientRectangle.Width ? ClientRectangle.Width : ClientRectangle.Height;
             var bounds = new Rectangle(Padding.Left, Padding.Top, size - (Padding.Left + Padding.Right), size2 - (Padding.Top + Padding.Bottom));
 
-            CircleProgressBarRenderer.Rotate(e.Graphics, -90, ClientRectangle);
+            CircleProgressBarRenderer.Rotate(e.Graphics, -90, bounds);
            
             Pen myPen;
 
@@ -302,12 +302,17 @@ namespace AlneNex.Controls
 
             set
             {
-                mInnerProgressMaximum = value;
+                if(InvokeRequired)
+                    Invoke(new MethodInvoker(delegate { InnerProgressMaximum = value; }));
+                else
+                {
+                    mInnerProgressMaximum = value;
 
-                if (mInnerProgressValue > mInnerProgressMaximum)
-                    mInnerProgressValue = mInnerProgressMaximum;
+                    if (mInnerProgressValue > mInnerProgressMaximum)
+                        mInnerProgressValue = mInnerProgressMaximum;
 
-                Refresh();
+                    Refresh();
+                }
             }
         }
 
@@ -370,7 +375,7 @@ namespace AlneNex.Controls
 
             set
             {
-                if (value <= (byte)(Size.Width / 3f))
+                if (value <= Size.Width / 3f)
                 {
                     mGap = value;
                     Refresh();

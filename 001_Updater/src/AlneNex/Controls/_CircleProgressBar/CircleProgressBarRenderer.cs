@@ -7,9 +7,9 @@ namespace AlneNex.Controls._CircleProgressBar
     {
         public static void Rotate(Graphics graphics, float angle, Rectangle bounds)
         {
-            graphics.TranslateTransform(bounds.Width * 0.5f, bounds.Height * 0.5f);
+            graphics.TranslateTransform(bounds.X + bounds.Width * 0.5f, bounds.Y + bounds.Height * 0.5f);
             graphics.RotateTransform(angle);
-            graphics.TranslateTransform(-bounds.Width * 0.5f, -bounds.Height * 0.5f);
+            graphics.TranslateTransform(-(bounds.X + bounds.Width * 0.5f), -(bounds.Y + bounds.Height * 0.5f));
         }
 
         public static void DrawText(Graphics graphics, string text, Font font, Color color, Rectangle bounds)
