@@ -25,6 +25,8 @@ public partial class Cryptographies
 
         public CRC32(uint Polynomial)
         {
+            HashSizeValue = 32;
+
             _Polynomial = Polynomial;
 
             Initialize();
@@ -38,7 +40,7 @@ public partial class Cryptographies
 
             for (int i = 0; i <= (cbSize - 1); i++)
             {
-                idx = ((_CRC32 & 0xFF) ^ array[i]);
+                idx = ((_CRC32 & 0xFF) ^ array[ibStart + i]);
                 _CRC32 = (uint)(((_CRC32 & 0xFFFFFF00) / 0x100) & 0x00FFFFFF);
                 _CRC32 ^= _Table[idx];
             }

@@ -7,7 +7,7 @@ public class Encryption
     {
         string finalcrc32 = null;
 
-        using (FileStream fs = new FileStream(fullname, FileMode.Open))
+        using (FileStream fs = new FileStream(fullname, FileMode.Open, FileAccess.Read))
         using (Cryptographies.CRC32 crc32 = new Cryptographies.CRC32())
         {
             try
@@ -24,13 +24,15 @@ public class Encryption
         return finalcrc32;
     }
 
+    // Returns -1 when every segment matches, else the position of the first segment that does not
+    // (0 when the file or the segment list cannot be read).
     public static long CRC32Segments(string fullname, long filesize, byte numberofsegments, string segments)
     {
-        int failedatsegment = 0;
-        int failedfileatposition = 0;
+        long failedatsegment = -1;
+        long failedfileatposition = 0;
         string[] segs = segments.Split(new string[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
 
-        using (System.IO.FileStream streamreader = new System.IO.FileStream(fullname, System.IO.FileMode.Open))
+        using (System.IO.FileStream streamreader = new System.IO.FileStream(fullname, System.IO.FileMode.Open, System.IO.FileAccess.Read))
         using (Cryptographies.CRC32 crc = new Cryptographies.CRC32())
         {
             try
@@ -38,12 +40,12 @@ public class Encryption
                 int hash;
                 int bytereadincount = 0;
                 int filesegmentsize = (int)(filesize / Convert.ToSingle(numberofsegments));
-                for (int l = 0; l < numberofsegments; l++)
+                for (long l = 0; l < numberofsegments; l++)
                 {
                     byte[] bytes = null;
 
                     //Check if not last segment
-                    if (l < numberofsegments)
+                    if (l < numberofsegments - 1)
                     {
                         bytes = new byte[filesegmentsize];
                         streamreader.Seek((long)(l * filesegmentsize), System.IO.SeekOrigin.Begin);
@@ -69,10 +71,10 @@ public class Encryption
                         }
                 }
 
-                if (failedatsegment > 0)
+                if (failedatsegment >= 0)
                     failedfileatposition = failedatsegment * filesegmentsize;
                 else
-                    failedfileatposition = 0;
+                    failedfileatposition = -1;
             }
             catch (Exception evalue)
             {
