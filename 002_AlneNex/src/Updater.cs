@@ -68,8 +68,17 @@ public class Updater
         List<string> list = new List<string>();
 
         XmlDocument document = new XmlDocument();
-        using (XmlReader reader = XmlReader.Create(string.Format("{0}/{1}", webaddress, filename), new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore }))
-            document.Load(reader);
+        try
+        {
+            using (XmlReader reader = XmlReader.Create(string.Format("{0}/{1}", webaddress, filename), new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore }))
+                document.Load(reader);
+        }
+        catch (Exception exvalue)
+        {
+            // The update address cannot be reached: nothing is handed over this time.
+            Debug.WriteLine(exvalue.Message);
+            return list;
+        }
 
         XmlNodeList manifests = document.SelectNodes("/files/file");
         if ((manifests != null) && (manifests.Count > 0))
@@ -95,6 +104,7 @@ public class Updater
             {
                 process.Kill();
                 process.WaitForExit(1500);
+                process.Dispose();
             }
 
             Array.Clear(processes, 0, processes.Length);
