@@ -7,8 +7,8 @@ public class ImageItem
     private int mWidth;
     private int mHeight;
 
-    public Image ActiveImage { get; set; }
-    public Image InActiveImage { get; set; }
+    public Image ActiveImage { get { return mActiveImage; } set { mActiveImage = value; } }
+    public Image InActiveImage { get { return mInActiveImage; } set { mInActiveImage = value; } }
 
     public ImageItem(Image active, Image inactive)
     {

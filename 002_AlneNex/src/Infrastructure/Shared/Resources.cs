@@ -20,7 +20,10 @@ namespace Infrastructure.Shared
             Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(PathAndFileName);
             if (stream != null)
             {
-                bitmap = new System.Drawing.Bitmap(stream);
+                // A bitmap reads its stream for as long as it lives, so it gets a copy that stays open.
+                MemoryStream memory = new MemoryStream();
+                stream.CopyTo(memory);
+                bitmap = new System.Drawing.Bitmap(memory);
                 stream.Close();
                 stream.Dispose();
             }

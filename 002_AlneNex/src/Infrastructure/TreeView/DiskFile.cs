@@ -31,7 +31,7 @@ namespace Infrastructure.TreeView
         public DiskFile(string fullname)
         {
             this.FullName = fullname;
-            mIsZipFile = fullname.ToLower().EndsWith(".zip");
+            mIsZipFile = fullname.EndsWith(".zip", StringComparison.OrdinalIgnoreCase);
         }
 
         public List<ZipFile> ZippedFiles
