@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -250,6 +251,44 @@ public class JobsTests
     }
 
     [Fact]
+    public void ScanFolder_PassesOverABrokenZip_AndRecordsAnEntryOfNoKnownType()
+    {
+        string folder = TestFolder.Use();
+        using (FrmMain main = Start())
+        {
+            string examples = Examples(main, folder, "*.zip");
+            File.WriteAllText(Path.Combine(examples, "Broken.zip"), "not a zip");
+            // Brick Baron's disk zipped again under a name whose extension is no file type.
+            using (ZipArchive source = new ZipArchive(File.OpenRead(Path.Combine(examples, "Brick Baron.zip"))))
+            using (ZipArchive pack = new ZipArchive(File.Create(Path.Combine(examples, "Pack.zip")), ZipArchiveMode.Create))
+            using (Stream from = source.Entries[0].Open(), to = pack.CreateEntry("Brick Baron.dsk").Open())
+                from.CopyTo(to);
+            Press(main, "B");
+            Scan(main, "BtnFolder");
+
+            FileItem entry = Files.ToListByParentFileID(Files.ToListByGameID(4).Single(F => F.Name == "Pack.zip").FileID).Single();
+            Assert.Equal("Brick Baron.dsk", entry.Name);
+            Assert.Equal((byte)FileTypes.None, entry.FileTypeID);
+        }
+    }
+
+    [Fact]
+    public void ScanFile_OfALockedFile_RecordsNothing_AndStopsTheThrobber()
+    {
+        string folder = TestFolder.Use();
+        using (FrmMain main = Start())
+        {
+            string zip = Path.Combine(Examples(main, folder, "*.zip"), "Brick Baron.zip");
+            Press(main, "B");
+            using (File.Open(zip, FileMode.Open, FileAccess.Read, FileShare.None))
+                Drive(Get<Button>(main, "BtnSearch").PerformClick, F => Button(F, "BtnFile"), F => { ((ComboBox)F.ActiveControl).Text = zip; Accept(F); });
+
+            Assert.Empty(Files.ToListByGameID(4));
+            Assert.False(Get<Throbber>(main, "mThrobber").Visible);
+        }
+    }
+
+    [Fact]
     public void ScanFile_RecordsTheZip_CopyAndExtractOpenForTheirNodes()
     {
         string folder = TestFolder.Use();
@@ -269,6 +308,20 @@ public class JobsTests
             Click(main, zipNode.Nodes[0], MouseButtons.Right);
             Assert.Equal("Extract [Brick Baron.adf]", Menu(main, "TmiCopyOrExtract", F => Button(F, "BtnExtract"), Accept, F => Button(F, "BtnOk"))[0]);
             Assert.True(File.Exists(Path.Combine(examples, "Brick Baron.adf")));
+        }
+    }
+
+    [Fact]
+    public void MessageBox_ShowsTheButtonOfAShortMessage_AndAClickStopsTheCountdown()
+    {
+        using (Dialogs.MessageBox message = new Dialogs.MessageBox())
+        {
+            Drive(() => message.Show("Done", "Scan", MessageBoxButtons.OK, MessageBoxIcon.None, 30), F =>
+            {
+                Assert.InRange(Get<Button>(F, "BtnOk").Left, 0, F.ClientSize.Width);
+                Button(F, "BtnOk");
+            });
+            Assert.False(Get<System.Windows.Forms.Timer>(message, "timer1").Enabled);
         }
     }
 

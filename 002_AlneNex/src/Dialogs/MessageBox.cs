@@ -114,7 +114,7 @@ namespace Dialogs
             {
                 // Uses the label's designer left of 10 before moving it to 50 to clear the icon.
                 // For example, 300-pixel text gives 60 + 300 + 20 plus the borders.
-                this.Width = 60 + MessageSize.Width + LblMessage.Left * 2 + WidthBorder;
+                this.Width = Math.Max(mMinimumWidth, 60 + MessageSize.Width + LblMessage.Left * 2 + WidthBorder);
                 LblMessage.Left = 50;
 
                 LblMessage.Width = MessageSize.Width;
@@ -125,7 +125,7 @@ namespace Dialogs
             }
             else
             {
-                this.Width = MessageSize.Width + LblMessage.Left * 2 + WidthBorder;
+                this.Width = Math.Max(mMinimumWidth, MessageSize.Width + LblMessage.Left * 2 + WidthBorder);
                 LblMessage.Width = MessageSize.Width;
                 LblMessage.Height = MessageSize.Height;
 
@@ -174,6 +174,7 @@ namespace Dialogs
         /// </summary>
         private void Button_Clicked(object sender, EventArgs e)
         {
+            timer1.Stop();
             this.Close();
         }
         #endregion

@@ -560,7 +560,6 @@ namespace Forms
                                 if (Database.User.Files.Delete(node.FileID))
                                     ((TempTreeViewNode)node.Parent).Nodes.RemoveAt(((TempTreeViewNode)node.Parent).Nodes.IndexOf(node));
 
-                                ((TempTreeViewNode)node.Parent).Nodes.Remove(node);
                                 TrvRoms.Refresh();
 
                             }
@@ -1230,17 +1229,17 @@ namespace Forms
         {
             // The font size follows the header height in pixels, so the title scales with the
             // control.
-            using (Font font = new Font(new FontFamily("Segoe UI"), e.Bounds.Height * 0.75F, FontStyle.Regular, GraphicsUnit.Pixel))
+            using (Font font = new Font("Segoe UI", e.Bounds.Height * 0.75F, FontStyle.Regular, GraphicsUnit.Pixel))
                 TextRenderer.DrawText(e.Graphics, e.Title.ToUpper(), font, e.Bounds, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.NoClipping | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
         }
 
         private void HdrGame_DrawColumn(object sender, _Header.DrawColumnEventArgs e)
         {
 
-            using (Font font = new Font(new FontFamily("Segoe UI"), e.TitleBounds.Height * 0.65F, FontStyle.Regular, GraphicsUnit.Pixel))
+            using (Font font = new Font("Segoe UI", e.TitleBounds.Height * 0.65F, FontStyle.Regular, GraphicsUnit.Pixel))
                 TextRenderer.DrawText(e.Graphics, e.Title.ToUpper(), font, e.TitleBounds, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.NoClipping | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
 
-            using (Font font = new Font(new FontFamily("Segoe UI"), e.ValueBounds.Height * 0.55F, FontStyle.Regular, GraphicsUnit.Pixel))
+            using (Font font = new Font("Segoe UI", e.ValueBounds.Height * 0.55F, FontStyle.Regular, GraphicsUnit.Pixel))
                 TextRenderer.DrawText(e.Graphics, e.Value.ToUpper(), font, e.ValueBounds, Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.NoClipping | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
 
         }
@@ -1464,11 +1463,9 @@ namespace Forms
                                                                 userZippedFile.RomID = rom.RomID;
                                                                 userZippedFile.FullName = zippedFile.FullName;
                                                                 userZippedFile.ParentFileID = zipNode.FileID;
-                                                                // Enum.Parse throws when the entry's last three
-                                                                // letters are not a FileTypes name. An entry with an
-                                                                // unknown extension that still matches by checksum
-                                                                // will therefore end the scan with an exception.
-                                                                userZippedFile.FileTypeID = (byte)(FileTypes)Enum.Parse(typeof(FileTypes), zippedFile.Name.Substring(zippedFile.Name.Length - 3, 3).ToUpper());
+                                                                // The type is the node's, so an entry with an unknown
+                                                                // extension that still matches by checksum is saved as None.
+                                                                userZippedFile.FileTypeID = (byte)zippedFileType;
                                                                 Database.User.Files.Insert(userZippedFile);
                                                                 mFoundRoms = true;
                                                             }
@@ -1707,6 +1704,9 @@ namespace Forms
                         catch (UnauthorizedAccessException)
                         {
                         }
+                        catch (System.IO.InvalidDataException)
+                        {
+                        }
 
                     }
 
@@ -1770,6 +1770,8 @@ namespace Forms
 
                         foreach (DiskFile diskFile in diskFiles)
                         {
+                            try
+                            {
 
                             // Generate the CRC32 checksum.
                             using (System.IO.FileStream stream = new System.IO.FileStream(diskFile.FullName, System.IO.FileMode.Open, System.IO.FileAccess.Read))
@@ -1866,6 +1868,16 @@ namespace Forms
                                         }
                                     }
                                 }
+                            }
+                            }
+                            catch (System.IO.IOException)
+                            {
+                            }
+                            catch (UnauthorizedAccessException)
+                            {
+                            }
+                            catch (System.IO.InvalidDataException)
+                            {
                             }
 
                         }
