@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Data.SQLite;
+using System.Xml;
 using Database;
 using Database.Administrator;
 using Database.User;
@@ -51,6 +53,37 @@ public class DatabaseTests
         Assert.Equal(1, Settings.Find().TableThickness);
     }
 
+    // A column may combine collatenocase with notnull or primarykey; a table that exists gains a
+    // notnull column too (SQLite adds it to its rows without the constraint).
+    [Fact]
+    public void Check_KeepsCombinedAttributesAndAddsANotNullColumnToAnExistingTable()
+    {
+        CheckTables("CREATE TABLE Extra (A INTEGER); INSERT INTO Extra VALUES (1)");
+        XmlDocument xml = new XmlDocument();
+        xml.LoadXml("<tables><table name='Named'><fields><Name notnull='' collatenocase=''>text</Name></fields></table>" +
+                    "<table name='Extra'><fields><A>integer</A><B notnull=''>integer</B></fields></table></tables>");
+        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        {
+            database.Tables.Check(xml);
+            Assert.Equal("CREATE TABLE Named (Name TEXT NOT NULL COLLATE NOCASE)", new SQLiteCommand("SELECT sql FROM sqlite_master WHERE name='Named'", database.Connection()).ExecuteScalar());
+        }
+        Assert.Equal(new[] { "A", "B" }, ColumnNames("Extra"));
+    }
+
+    // A statement that fails is the caller's to know of, not a count of 0 rows.
+    [Fact]
+    public void FailingStatementsThrowRatherThanReturnZero()
+    {
+        CheckTables();
+        Assert.True(Settings.Insert(new SettingItem(true)));
+        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        {
+            Assert.ThrowsAny<SQLiteException>(() => database.Insert("Settings", new List<Databases.SQL.Field> { new Databases.SQL.Field("SettingID", 1, Databases.SQL.DataTypes.INTEGER) }));
+            Assert.ThrowsAny<SQLiteException>(() => database.ExecuteNonQuery("INSERT INTO Settings (SettingID) VALUES (1)"));
+            Assert.ThrowsAny<SQLiteException>(() => database.ExecuteScaler("SELECT Missing FROM Settings"));
+        }
+    }
+
     #endregion
 
     #region Settings
@@ -69,6 +102,21 @@ public class DatabaseTests
         Assert.True(Settings.Update(setting.Clone(0, 3, 0, "B's", 1)));
         setting = Settings.Find();
         Assert.Equal(new object[] { 1, (byte)0, (byte)3, "B's" }, new object[] { setting.SettingID, setting.TableLines, setting.TableThickness, setting.DefaultCategory });
+    }
+
+    // A connection closed by an earlier call is opened again, so the change is written.
+    [Fact]
+    public void Settings_UpdateIsWrittenAfterTheConnectionWasClosed()
+    {
+        CheckTables();
+        Assert.True(Settings.Insert(new SettingItem(true)));
+        List<Databases.SQL.Field> fields = Settings.Find().Clone(0, 4, 0, null, 0).ToFields();
+        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        {
+            database.Connection().Close();
+            Assert.Equal(1, database.Update("Settings", fields, "SettingID=1"));
+        }
+        Assert.Equal(4, Settings.Find().TableThickness);
     }
 
     #endregion

@@ -66,7 +66,7 @@ namespace Database.User
         {
             List<Field> fields = new List<Field>
             {
-                new Field("TableLines", TableLines, DataTypes.NUMERIC),
+                new Field("TableLines", TableLines, DataTypes.INTEGER),
                 new Field("TableThickness", TableThickness, DataTypes.INTEGER),
                 new Field("TableColour", TableColour, DataTypes.INTEGER),
                 new Field("DefaultCategory", DefaultCategory, DataTypes.TEXT),

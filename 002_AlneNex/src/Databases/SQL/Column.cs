@@ -7,7 +7,10 @@ namespace Databases.SQL
             PrimaryKey = 1,
             NotNull = 2,
             NotNullPrimaryKey = 3,
-            COLLATE_NOCASE = 4
+            COLLATE_NOCASE = 4,
+            PrimaryKeyCOLLATE_NOCASE = 5,
+            NotNullCOLLATE_NOCASE = 6,
+            NotNullPrimaryKeyCOLLATE_NOCASE = 7
         }
 
         public Column(string name, DataTypes datatype) : this(name, datatype, -1, 0) { }

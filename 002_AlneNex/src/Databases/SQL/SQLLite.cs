@@ -283,6 +283,7 @@ namespace Databases.SQL
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -516,7 +517,7 @@ namespace Databases.SQL
         {
             int ret = 0;
 
-            if (Connection() == null)
+            if (Connection() == null || Connection().State == System.Data.ConnectionState.Closed)
                 this.Open();
 
             if (Connection() != null)
@@ -531,6 +532,7 @@ namespace Databases.SQL
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {

@@ -36,7 +36,7 @@ namespace Databases.SQL
         {
             get
             {
-                return this.mConnection == null ? false : true;
+                return this.mConnection == null ? false : this.mConnection.State == System.Data.ConnectionState.Open;
             }
         }
 
@@ -89,8 +89,8 @@ namespace Databases.SQL
         {
             int ret = 0;
 
-            //if we don't have a connection then open it
-            if (mConnection == null)
+            //if we don't have a connection or it is closed then open it
+            if (mConnection == null || mConnection.State == System.Data.ConnectionState.Closed)
                 this.callOpen();
 
             //if we have a connection then bind it to the sqliteCommand
@@ -106,6 +106,7 @@ namespace Databases.SQL
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -124,6 +125,9 @@ namespace Databases.SQL
         {
             int ret = callExecuteScalar(query);
 
+            if (close && mConnection != null)
+                mConnection.Close();
+
             return ret;
         }
 
@@ -131,8 +135,8 @@ namespace Databases.SQL
         {
             int ret = 0;
 
-            //if we don't have a connection then open it
-            if (mConnection == null)
+            //if we don't have a connection or it is closed then open it
+            if (mConnection == null || mConnection.State == System.Data.ConnectionState.Closed)
                 this.callOpen();
 
             //if we have a connection then bind it to the sqliteCommand
@@ -147,6 +151,7 @@ namespace Databases.SQL
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -164,6 +169,9 @@ namespace Databases.SQL
         protected int callExecuteNonQuery(string query, bool close)
         {
             int ret = callExecuteNonQuery(query);
+
+            if (close && mConnection != null)
+                mConnection.Close();
 
             return ret;
         }
@@ -257,7 +265,8 @@ namespace Databases.SQL
         {
             if (!this.mDisposed)
             {
-                if (mConnection != null)
+                // The finalizer leaves the connection alone; it may have been finalized already.
+                if (disposing && mConnection != null)
                 {
                     mConnection.Close();
                     mConnection.Dispose();

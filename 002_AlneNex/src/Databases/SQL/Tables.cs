@@ -68,7 +68,7 @@ namespace Databases.SQL
                                 {
                                     XmlNode node2 = node.SelectSingleNode("fields");
 
-                                    if (node2.HasChildNodes)
+                                    if (node2 != null && node2.HasChildNodes)
                                     {
                                         for (int i = 0; i < node2.ChildNodes.Count; i++)
                                         {
@@ -168,6 +168,15 @@ namespace Databases.SQL
                         case Column.ColumnAttributes.COLLATE_NOCASE:
                             sql += " COLLATE NOCASE";
                             break;
+                        case Column.ColumnAttributes.PrimaryKeyCOLLATE_NOCASE:
+                            sql += " PRIMARY KEY COLLATE NOCASE";
+                            break;
+                        case Column.ColumnAttributes.NotNullCOLLATE_NOCASE:
+                            sql += " NOT NULL COLLATE NOCASE";
+                            break;
+                        case Column.ColumnAttributes.NotNullPrimaryKeyCOLLATE_NOCASE:
+                            sql += " PRIMARY KEY NOT NULL COLLATE NOCASE";
+                            break;
                     }
                 }
 
@@ -195,7 +204,7 @@ namespace Databases.SQL
                     {
                         Column c2 = tablecolumns[k];
 
-                        if (c2.Name == columns[j].Name)
+                        if (String.Compare(c2.Name, columns[j].Name, true) == 0)
                         {
                             n = tablecolumns.IndexOf(c2);
                             break;
@@ -213,7 +222,9 @@ namespace Databases.SQL
 
                             if (column.Attributes != 0)
                             {
-                                switch ((Column.ColumnAttributes)column.Attributes)
+                                // SQLite adds no PRIMARY KEY column to a table that exists, nor a NOT NULL one
+                                // without a default to a table with rows, so only COLLATE NOCASE is kept here.
+                                switch ((Column.ColumnAttributes)(column.Attributes & (int)Column.ColumnAttributes.COLLATE_NOCASE))
                                 {
                                     case Column.ColumnAttributes.PrimaryKey:
                                         sql += " PRIMARY KEY";
