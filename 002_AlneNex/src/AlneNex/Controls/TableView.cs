@@ -305,13 +305,14 @@ namespace AlneNex.Controls
             get 
             { 
                 // The selected row is not stored separately. It is always the row that owns the
-                // selected cell, or null when no cell is selected.
+                // selected cell, or null when no cell is selected. Setting a row selects its
+                // first cell.
                 if (mSelectedColumnItem != null)
                     return mSelectedColumnItem.Parent;
                else
                     return null;
             }
-            set { SelectedRow = value;}
+            set { mSelectedColumnItem = (value != null && value.Columns.Count > 0) ? value.Columns[0] : null; }
         }
 
 		/// <summary>
@@ -381,11 +382,11 @@ namespace AlneNex.Controls
 			{
 				if (mRows != null && mRows.Count > 0)
 				{
-					// The new height is one row height per row plus one more row height, which is
-					// kept for the header band. With 4 rows of 45 pixels this gives 4 * 45 + 45 =
-					// 225. When there are no rows the size stays as it is, so clearing the table
-					// never shrinks the control to zero.
-					this.Size = new System.Drawing.Size(this.Size.Width, mRows.Count * RowHeight + RowHeight);
+					// The new height is one row height per row plus the header height, which is
+					// kept for the header band. With 4 rows of 45 pixels and a 30 pixel header this
+					// gives 4 * 45 + 30 = 210. When there are no rows the size stays as it is, so
+					// clearing the table never shrinks the control to zero.
+					this.Size = new System.Drawing.Size(this.Size.Width, mRows.Count * RowHeight + HeaderHeight);
 					Invalidate();
 				}
 			}
@@ -452,8 +453,8 @@ namespace AlneNex.Controls
 		private void Rows_Clearing(object sender, System.EventArgs e)
 		{
 			// Clearing detaches every per-row ColumnAdded handler and the collection handlers
-			// before the rows go away. Cleared then detaches itself. After a clear, this
-			// collection instance no longer reports to the table.
+			// before the rows go away. Cleared then detaches itself and drops the collection, so
+			// the Rows getter builds a new one with fresh handlers on its next use.
 			foreach(RowItem item in mRows) 
 			{
 				item.ColumnAdded -= new AlneNex.Controls._TableView.Rows.RowItem.AddedEventHandler(Column_Added);
@@ -469,6 +470,7 @@ namespace AlneNex.Controls
 		private void Rows_Cleared(object sender, System.EventArgs e)
 		{
 			mRows.Cleared -= new AlneNex.Controls._TableView.Rows.CollectionBase.ClearedEventHandler(Rows_Cleared);
+			mRows = null;
 
 			OnCleared(System.EventArgs.Empty);
 			Refresh();
@@ -574,6 +576,7 @@ namespace AlneNex.Controls
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{			
+            base.OnMouseDown(e);
             // The row-changed event is raised before the column-changed event. Each area is
             // repainted only if a handler set Updated.
             TableHitTestInfo info = HitTest(e.X, e.Y);		
