@@ -83,12 +83,13 @@ namespace AlneNex.Controls {
             int XCentre = Convert.ToInt32(this.ClientSize.Width * 0.5);
             int YCentre = Convert.ToInt32(this.ClientSize.Height * 0.5);
             double r = Radius <= 0 ? ((XCentre > YCentre) ? YCentre : XCentre) : Radius;
-            int iSegmentSize = Convert.ToInt32(360d / NumberOfSegments);
+            double iSegmentSize = 360d / NumberOfSegments;
             int iThickness = Convert.ToInt32(r * mSegmentHeight);
             int colourIndex = 0;
 
+            foreach (Segment s in mSegments) s.Path.Dispose();
             mSegments.Clear();
-            for (double d = 0; d <= 359; d += iSegmentSize) {
+            for (double d = 0; colourIndex < NumberOfSegments; d += iSegmentSize) {
                 List<PointF> points = new List<PointF>();
                 List<PointF> p1 = new List<PointF>();
                 List<PointF> p2 = new List<PointF>();
@@ -194,7 +195,7 @@ namespace AlneNex.Controls {
             base.OnResize( e );
 
             DefineSegments();
-            this.mColours = DefineColours(Color.Red, Color.Black, this.mSegments.Count);
+            this.mColours = DefineColours(mColourFrom, mColourTo, this.mSegments.Count);
         }
 
         #endregion
@@ -253,7 +254,7 @@ namespace AlneNex.Controls {
                 if (mNumberOfSegments != value) {
                     mNumberOfSegments = value;
                     DefineSegments();
-                    this.mColours = DefineColours(Color.Red, Color.Black, this.mSegments.Count);
+                    this.mColours = DefineColours(mColourFrom, mColourTo, this.mSegments.Count);
                     this.Refresh();
                 }
             }
@@ -353,6 +354,7 @@ namespace AlneNex.Controls {
             this.mColourFrom = Color.Red;
             this.mColourTo = Color.Black;
             this.mAutoStart = false;
+            DefineSegments();
             this.mColours = DefineColours(Color.Red, Color.Black, this.mSegments.Count);
         }
 
