@@ -414,10 +414,12 @@ namespace AlneNex.Controls
                         else
                             BottomTrack_Clicked(ClickTypes.Button);
                         break;
+                    default:
+                        return base.ProcessDialogKey(keydata);
                 }
 
-                // Claims every dialog key, including ones not listed, so Tab and other navigation
-                // keys are not passed on while this control has focus.
+                // Claims the scrolling keys listed above; Tab, Enter and the other dialog keys go
+                // on to the base, which passes them to the form.
                 return true;
             }
             catch (Exception)
@@ -499,12 +501,14 @@ namespace AlneNex.Controls
 
             switch (mOrientation)
             {
-                // The horizontal layout always puts the thumb against the left arrow and leaves
-                // the left track empty; only the click and drag methods place it by Value.
+                // The horizontal layout puts the thumb after the left arrow, moved along the free
+                // track length by Value / Maximum like the vertical one.
                 case ScrollOrientation.HorizontalScroll:
                     mArrowUpBounds = new Rectangle(0, 0, mArrowWidth, Height);
                     mThumbBounds = new Rectangle(mArrowWidth, 0, thumbheight, Height);
-                    mUpperTrackBounds = new Rectangle(0, 0, 0, Height);
+                    if (Maximum != 0)
+                        mThumbBounds.X += (int)(Convert.ToSingle(Width - (mArrowWidth * 2 + thumbheight)) * (Convert.ToSingle(mValue) / Convert.ToSingle(Maximum)));
+                    mUpperTrackBounds = new Rectangle(mArrowWidth, 0, mThumbBounds.Left - mArrowWidth, Height);
                     mLowerTrackBounds = new Rectangle(mThumbBounds.Left + mThumbBounds.Width, 0, Width - (mThumbBounds.Left + mThumbBounds.Width + mArrowWidth), Height);
                     mArrowDownBounds = new Rectangle(Width - mArrowWidth, 0, mArrowWidth, Height);
                     break;
@@ -546,7 +550,10 @@ namespace AlneNex.Controls
                         // repeated moves past the end raise no repeated Scroll events.
                         if (mThumbBounds.Left != mArrowWidth)
                         {
+                            mOldValue = Value;
                             Value = Minimum;
+                            CalculateBounds();
+                            Invalidate();
                             if (Scroll != null)
                                 Scroll(this, new ScrollBarEventArgs(mOldValue, Value));
                         }
@@ -557,6 +564,8 @@ namespace AlneNex.Controls
                         {
                             mOldValue = Value;
                             Value = Maximum;
+                            CalculateBounds();
+                            Invalidate();
                             if (Scroll != null)
                                 Scroll(this, new ScrollBarEventArgs(mOldValue, Value));
                         }
@@ -589,7 +598,10 @@ namespace AlneNex.Controls
                     {
                         if (mThumbBounds.Top != mArrowHeight)
                         {
+                            mOldValue = Value;
                             Value = Minimum;
+                            CalculateBounds();
+                            Invalidate();
                             if (Scroll != null)
                                 Scroll(this, new ScrollBarEventArgs(mOldValue, Value));
                         }
@@ -600,6 +612,8 @@ namespace AlneNex.Controls
                         {
                             mOldValue = Value;
                             Value = Maximum;
+                            CalculateBounds();
+                            Invalidate();
                             if (Scroll != null)
                                 Scroll(this, new ScrollBarEventArgs(mOldValue, Value));
                         }

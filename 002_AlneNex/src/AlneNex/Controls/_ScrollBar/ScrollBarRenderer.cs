@@ -49,8 +49,9 @@ namespace AlneNex.Controls._ScrollBar
         }
 
         /// <summary>
-        /// Paints the track on either side of the thumb. A part with zero or negative height is
-        /// skipped, which happens when the thumb touches that end.
+        /// Paints the track on either side of the thumb. A part with zero or negative length
+        /// (width when horizontal, height when vertical) is skipped, which happens when the thumb
+        /// touches that end.
         /// </summary>
         public static void DrawTracks(Graphics graphics, ScrollOrientation orientation, Color trackcolour, Rectangle upperbounds, Rectangle lowerbounds)
         {
@@ -59,8 +60,8 @@ namespace AlneNex.Controls._ScrollBar
                 case ScrollOrientation.HorizontalScroll:
                     using (SolidBrush track = new SolidBrush(trackcolour))
                     {
-                        if (upperbounds.Height > 0) graphics.FillRectangle(track, upperbounds);
-                        if (lowerbounds.Height > 0) graphics.FillRectangle(track, lowerbounds);
+                        if (upperbounds.Width > 0) graphics.FillRectangle(track, upperbounds);
+                        if (lowerbounds.Width > 0) graphics.FillRectangle(track, lowerbounds);
                     }
                     break;
                 case ScrollOrientation.VerticalScroll:
