@@ -63,6 +63,20 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void ClearRemovesTheButtons()
+        {
+            using (Form form = new Form() { ClientSize = new Size(1184, 100) })
+            {
+                Panel panel = new Panel(form);
+                panel.Press(panel.PushButtons[2]);
+
+                panel.PushButtons.Clear();
+                Assert.Empty(panel.PushButtons);
+                Assert.False(panel.IsPushed);
+            }
+        }
+
+        [Fact]
         public void ButtonOutOfViewScrollsIntoViewThenClicks()
         {
             using (Form form = new Form() { ClientSize = new Size(1184, 100) })

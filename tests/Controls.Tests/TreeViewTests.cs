@@ -69,6 +69,18 @@ namespace Controls.Tests
         }
 
         [Fact]
+        public void AddedReportsTheIndexTheNodeWasAppendedAt()
+        {
+            TreeViewNodeCollection nodes = new TreeViewNodeCollection();
+            List<int> indexes = new List<int>();
+            nodes.Added += (s, e) => indexes.Add(e.Index);
+
+            foreach (string game in new[] { "Astro Courier", "Brick Baron", "Turrican" })
+                nodes.Add(new TreeViewNode(game));
+            Assert.Equal(new[] { 0, 1, 2 }, indexes);
+        }
+
+        [Fact]
         public void ClickOnGlyphExpandsAndCollapses()
         {
             using (Form form = new Form())

@@ -71,7 +71,7 @@ namespace AlneNex.Controls
         }
 
         [Category("Apperance")]
-        [DefaultValue(typeof(Color), "Red")]
+        [DefaultValue(typeof(Color), "White")]
         public Color GripperColour
         {
             get

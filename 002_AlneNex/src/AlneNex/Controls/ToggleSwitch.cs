@@ -304,9 +304,9 @@ namespace AlneNex.Controls
             // At the designer size of 62x28 the track is 56x22, so the glyph is 22 - 4 = 18
             // pixels.
             mToggleSize = this.mColourBackgroundBounds.Height - (this.mPadding * 2);
-            // The On glyph is right-aligned. Its X is the track width minus the glyph size and
-            // twice the padding. At 62x28 that is 56 - (18 + 4) = 34.
-            mToggleGlyhOnBounds = new Rectangle(mColourBackgroundBounds.Width - (mToggleSize + this.mPadding * 2),
+            // The On glyph is right-aligned. Its X is the track's right edge minus the glyph size
+            // and twice the padding. At 62x28 that is 59 - (18 + 4) = 37.
+            mToggleGlyhOnBounds = new Rectangle(mColourBackgroundBounds.Right - (mToggleSize + this.mPadding * 2),
                                                     mColourBackgroundBounds.Y + this.mPadding,
                                                     this.mToggleSize,
                                                     this.mToggleSize);
@@ -335,6 +335,8 @@ namespace AlneNex.Controls
             {
                 components.Dispose();
             }
+            if (disposing && mColorBackGroundPath != null)
+                mColorBackGroundPath.Dispose();
             base.Dispose(disposing);
         }
 

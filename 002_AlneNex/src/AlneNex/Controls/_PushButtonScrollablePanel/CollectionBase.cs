@@ -31,7 +31,7 @@ namespace AlneNex.Controls._PushButtonScrollablePanel
 
         public new void Clear()
         {
-
+            base.Clear();
         }
     }
 }

@@ -41,7 +41,7 @@ namespace AlneNex.Controls._SplitContainerEx
                     graphics.DrawLine(edge, bounds.Right - 1, bounds.Top, bounds.Right - 1, bounds.Bottom - 1);
                 } else {
                     graphics.DrawLine(edge, bounds.Left, bounds.Top, bounds.Right - 1, bounds.Top);
-                    graphics.DrawLine(edge, bounds.Left, bounds.Bottom - 1, bounds.Right, bounds.Bottom - 1);
+                    graphics.DrawLine(edge, bounds.Left, bounds.Bottom - 1, bounds.Right - 1, bounds.Bottom - 1);
                 }
             }
         }

@@ -298,10 +298,10 @@ namespace AlneNex.Controls._TreeView
         /// </param>
         public void Add(TreeViewNode item)
         {
-            // The event index is always 0, not the position the node was appended at.
+            // The event index is the position the node was appended at.
             base.Add(item);
             // Added is raised after the item is in the list, so handlers see the new Count.
-            OnAdded(new AddedEventArgs(item, 0));
+            OnAdded(new AddedEventArgs(item, Count - 1));
         }
 
         /// <summary>
@@ -348,11 +348,13 @@ namespace AlneNex.Controls._TreeView
         /// </param>
         public void Remove(TreeViewNode node)
         {
+            // A node that is not in the list is not removed and raises nothing.
+            if (!base.Contains(node))
+                return;
             // The parent is read from the node itself, not from this collection's owner.
             object owner = node.Parent;
             // Removed is raised before removal, so handlers still find the node in the list.
             OnRemove(new RemovedEventArgs(owner, node));
-            // If the node is not in the list, the event has still fired and nothing is removed.
             base.Remove(node);
         }
 

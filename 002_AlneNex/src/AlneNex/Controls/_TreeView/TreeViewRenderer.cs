@@ -346,7 +346,7 @@ namespace AlneNex.Controls._TreeView
                     if (selecteditem != null && selecteditem == node)
                     {
                         /* Measure the full bounds of the text */
-                        Size boundssize = TextRenderer.MeasureText(text, hFont, new Size(int.MaxValue, int.MinValue), TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
+                        Size boundssize = TextRenderer.MeasureText(text, hFont, new Size(int.MaxValue, int.MaxValue), TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
                         // The highlight width covers the whole "(nn) text" string in bold, not
                         // just the node text.
                         bounds = new Rectangle(textbounds.X, textbounds.Y, boundssize.Width, textbounds.Height);
