@@ -59,7 +59,7 @@ public class JobsTests
 
     static List<string> Menu(FrmMain main, string item, params Action<Form>[] steps)
     {
-        return Drive(() => Get<ContextMenuStrip>(main, "CmsCategories").Items[item].PerformClick(), steps);
+        return Drive(() => Get<ContextMenuStrip>(main, "CmsFile").Items[item].PerformClick(), steps);
     }
 
     static void Button(Form form, string name)
@@ -155,7 +155,7 @@ public class JobsTests
             Assert.Equal(new byte[] { 1, 1 }, new[] { setting.TableLines, setting.TableThickness });
             Assert.Equal(1f, Get<TableView>(main, "TvwView").GridThickness);
 
-            Drive(Get<Button>(main, "button1").PerformClick, F => { Get<ComboBox>(F, "CboThickness").SelectedIndex = 3; Button(F, "BtnClose"); });
+            Drive(Get<Button>(main, "BtnSettings").PerformClick, F => { Get<ComboBox>(F, "CboThickness").SelectedIndex = 3; Button(F, "BtnClose"); });
             Assert.Equal(4f, Get<TableView>(main, "TvwView").GridThickness);
         }
         using (FrmMain main = Start())
@@ -332,7 +332,7 @@ public class JobsTests
         using (FrmMain main = Start())
         {
             string[] labels = null;
-            Drive(Get<Button>(main, "BtnSettings").PerformClick, F => { labels = new[] { Get<Label>(F, "LblName").Text, Get<Label>(F, "LblVersion").Text }; Accept(F); });
+            Drive(Get<Button>(main, "BtnAbout").PerformClick, F => { labels = new[] { Get<Label>(F, "LblName").Text, Get<Label>(F, "LblVersion").Text }; Accept(F); });
             Assert.Equal(new[] { Global.AppName, Global.AppVersion }, labels);
         }
     }

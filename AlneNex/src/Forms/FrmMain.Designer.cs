@@ -30,14 +30,14 @@ namespace Forms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMain));
-            this.CmsCategories = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.CmsFile = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.splitContainer2 = new AlneNex.Controls.SplitContainerEx();
             this.TrvRoms = new AlneNex.Controls.TreeView();
             this.splitContainer3 = new AlneNex.Controls.SplitContainerEx();
             this.PnlToolBar = new System.Windows.Forms.Panel();
-            this.button1 = new System.Windows.Forms.Button();
-            this.BtnSearch = new System.Windows.Forms.Button();
             this.BtnSettings = new System.Windows.Forms.Button();
+            this.BtnSearch = new System.Windows.Forms.Button();
+            this.BtnAbout = new System.Windows.Forms.Button();
             this.TvwView = new AlneNex.Controls.TableView();
             this.HdrGame = new AlneNex.Controls.Header();
             this.PbsCategories = new AlneNex.Controls.PushButtonScrollablePanel();
@@ -52,11 +52,11 @@ namespace Forms
             this.PnlToolBar.SuspendLayout();
             this.SuspendLayout();
             // 
-            // CmsCategories
+            // CmsFile
             // 
-            this.CmsCategories.BackColor = System.Drawing.SystemColors.Control;
-            this.CmsCategories.Name = "contextMenuStrip1";
-            this.CmsCategories.Size = new System.Drawing.Size(61, 4);
+            this.CmsFile.BackColor = System.Drawing.SystemColors.Control;
+            this.CmsFile.Name = "contextMenuStrip1";
+            this.CmsFile.Size = new System.Drawing.Size(61, 4);
             // 
             // splitContainer2
             // 
@@ -138,9 +138,9 @@ namespace Forms
             // PnlToolBar
             // 
             this.PnlToolBar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(40)))), ((int)(((byte)(40)))), ((int)(((byte)(40)))));
-            this.PnlToolBar.Controls.Add(this.button1);
-            this.PnlToolBar.Controls.Add(this.BtnSearch);
             this.PnlToolBar.Controls.Add(this.BtnSettings);
+            this.PnlToolBar.Controls.Add(this.BtnSearch);
+            this.PnlToolBar.Controls.Add(this.BtnAbout);
             this.PnlToolBar.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PnlToolBar.Location = new System.Drawing.Point(0, 0);
             this.PnlToolBar.Margin = new System.Windows.Forms.Padding(4);
@@ -148,22 +148,22 @@ namespace Forms
             this.PnlToolBar.Size = new System.Drawing.Size(848, 71);
             this.PnlToolBar.TabIndex = 0;
             // 
-            // button1
+            // BtnSettings
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button1.FlatAppearance.BorderSize = 0;
-            this.button1.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
-            this.button1.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
-            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button1.Image = ((System.Drawing.Image)(resources.GetObject("button1.Image")));
-            this.button1.Location = new System.Drawing.Point(736, 11);
-            this.button1.Margin = new System.Windows.Forms.Padding(4);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(48, 48);
-            this.button1.TabIndex = 6;
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.BtnSettings_Click);
+            this.BtnSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.BtnSettings.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.BtnSettings.FlatAppearance.BorderSize = 0;
+            this.BtnSettings.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.BtnSettings.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.BtnSettings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.BtnSettings.Image = ((System.Drawing.Image)(resources.GetObject("BtnSettings.Image")));
+            this.BtnSettings.Location = new System.Drawing.Point(736, 11);
+            this.BtnSettings.Margin = new System.Windows.Forms.Padding(4);
+            this.BtnSettings.Name = "BtnSettings";
+            this.BtnSettings.Size = new System.Drawing.Size(48, 48);
+            this.BtnSettings.TabIndex = 6;
+            this.BtnSettings.UseVisualStyleBackColor = true;
+            this.BtnSettings.Click += new System.EventHandler(this.BtnSettings_Click);
             // 
             // BtnSearch
             // 
@@ -182,22 +182,22 @@ namespace Forms
             this.BtnSearch.UseVisualStyleBackColor = true;
             this.BtnSearch.Click += new System.EventHandler(this.BtnSearch_Click);
             // 
-            // BtnSettings
+            // BtnAbout
             // 
-            this.BtnSettings.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.BtnSettings.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.BtnSettings.FlatAppearance.BorderSize = 0;
-            this.BtnSettings.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
-            this.BtnSettings.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
-            this.BtnSettings.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.BtnSettings.Image = ((System.Drawing.Image)(resources.GetObject("BtnSettings.Image")));
-            this.BtnSettings.Location = new System.Drawing.Point(792, 11);
-            this.BtnSettings.Margin = new System.Windows.Forms.Padding(4);
-            this.BtnSettings.Name = "BtnSettings";
-            this.BtnSettings.Size = new System.Drawing.Size(48, 48);
-            this.BtnSettings.TabIndex = 0;
-            this.BtnSettings.UseVisualStyleBackColor = true;
-            this.BtnSettings.Click += new System.EventHandler(this.BtnAbout_Click);
+            this.BtnAbout.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.BtnAbout.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.BtnAbout.FlatAppearance.BorderSize = 0;
+            this.BtnAbout.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.BtnAbout.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.BtnAbout.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.BtnAbout.Image = ((System.Drawing.Image)(resources.GetObject("BtnAbout.Image")));
+            this.BtnAbout.Location = new System.Drawing.Point(792, 11);
+            this.BtnAbout.Margin = new System.Windows.Forms.Padding(4);
+            this.BtnAbout.Name = "BtnAbout";
+            this.BtnAbout.Size = new System.Drawing.Size(48, 48);
+            this.BtnAbout.TabIndex = 0;
+            this.BtnAbout.UseVisualStyleBackColor = true;
+            this.BtnAbout.Click += new System.EventHandler(this.BtnAbout_Click);
             // 
             // TvwView
             // 
@@ -288,14 +288,14 @@ namespace Forms
         #endregion
         private AlneNex.Controls.SplitContainerEx splitContainer2;
         private System.Windows.Forms.Panel PnlToolBar;
-        private System.Windows.Forms.Button BtnSettings;
+        private System.Windows.Forms.Button BtnAbout;
         private AlneNex.Controls.SplitContainerEx splitContainer3;
-        private System.Windows.Forms.ContextMenuStrip CmsCategories;
+        private System.Windows.Forms.ContextMenuStrip CmsFile;
         private System.Windows.Forms.Button BtnSearch;
         private AlneNex.Controls.PushButtonScrollablePanel PbsCategories;
         private AlneNex.Controls.TreeView TrvRoms;
         private AlneNex.Controls.Header HdrGame;
         internal AlneNex.Controls.TableView TvwView;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button BtnSettings;
     }
 }

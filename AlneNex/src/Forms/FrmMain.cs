@@ -55,9 +55,9 @@ namespace Forms
         // ***********************
         // * FrmMain Initialisation
         // ***********************
-        #region public FormMain()
+        #region public FrmMain()
         /// <summary>
-        /// Initializes a new instance of the <see cref="FormMain"/> class.
+        /// Initializes a new instance of the <see cref="FrmMain"/> class.
         /// </summary>
         public FrmMain()
         {
@@ -80,7 +80,7 @@ namespace Forms
         #endregion
         #region private void FrmMain_Load(object sender, EventArgs e)
         /// <summary>
-        /// Handles the Load event of the FormMain control.
+        /// Handles the Load event of the FrmMain form.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
@@ -124,7 +124,7 @@ namespace Forms
         #endregion
         #region private void FrmMain_Shown(object sender, EventArgs e)
         /// <summary>
-        /// Handles the Shown event of the FormMain control.
+        /// Handles the Shown event of the FrmMain form.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
@@ -163,7 +163,7 @@ namespace Forms
                 TvwView.GridLines = Convert.ToBoolean(settings.TableLines);
             }
 
-            CmsCategories.Renderer = new MenuRenderer();
+            CmsFile.Renderer = new MenuRenderer();
 
             // Make the window visible
             Opacity = 100.0;
@@ -302,7 +302,7 @@ namespace Forms
         /// TRVs the roms_ draw node.
         /// </summary>
         /// <param name="sender">The sender.</param>
-        /// <param name="e">The <see cref="DrawNodeEventArgs"/> instance containing the event data.</param>
+        /// <param name="e">The <see cref="_TreeView.DrawNodeEventArgs"/> instance containing the event data.</param>
         private void TrvRoms_DrawNode(object sender, _TreeView.DrawNodeEventArgs e)
         {
 
@@ -469,14 +469,14 @@ namespace Forms
                         }
 
                         // Remove the handler if available.
-                        foreach (ToolStripMenuItem item in CmsCategories.Items)
+                        foreach (ToolStripMenuItem item in CmsFile.Items)
                         {
                             item.Click -= Delete_Click;
                             item.Click -= Copy_Click;
                             item.Click -= Extract_Click;
                         }
                         // Clear the items.
-                        CmsCategories.Items.Clear();
+                        CmsFile.Items.Clear();
 
                         // Delete.
                         ToolStripMenuItem deleteItem = new ToolStripMenuItem();
@@ -485,7 +485,7 @@ namespace Forms
                         deleteItem.Text = string.Format("Delete [{0}]", e.Node.Text);
                         deleteItem.Image = mRemoveBitmap;
                         deleteItem.Tag = e.Node;
-                        CmsCategories.Items.Add(deleteItem);
+                        CmsFile.Items.Add(deleteItem);
 
                         // Copy or Extract.
                         if (fileIsAvailable)
@@ -502,11 +502,11 @@ namespace Forms
                             copyOrExtract.Text = string.Format("{0} [{1}]", ((e.Node.Text.ToLower().EndsWith("zip")) ? "Copy" : "Extract"), e.Node.Text);
                             copyOrExtract.Image = (e.Node.Text.ToLower().EndsWith("zip")) ? mUnZipBitmap : mExtractBitmap;
                             copyOrExtract.Tag = e.Node;
-                            CmsCategories.Items.Add(copyOrExtract);
+                            CmsFile.Items.Add(copyOrExtract);
                         }
 
                         // Show context menu.
-                        CmsCategories.Show(TrvRoms.PointToScreen(new Point(e.X, e.Y))); 
+                        CmsFile.Show(TrvRoms.PointToScreen(new Point(e.X, e.Y))); 
                     }
 
                 }
@@ -656,7 +656,7 @@ namespace Forms
                 _TableView.Header.HeaderItem headeritemHardware = new _TableView.Header.HeaderItem("Hardware", 21.5f, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 // A width of -1 is passed to the last header, presumably to take up the remaining
                 // width. The other widths are percentages and add up to 71.6.
-                _TableView.Header.HeaderItem headeritemEncription = new _TableView.Header.HeaderItem("Encryption", -1, TextFormatFlags.VerticalCenter | TextFormatFlags.LeftAndRightPadding);
+                _TableView.Header.HeaderItem headeritemEncryption = new _TableView.Header.HeaderItem("Encryption", -1, TextFormatFlags.VerticalCenter | TextFormatFlags.LeftAndRightPadding);
 
                 // Populate the table header collection.
                 TvwView.Headers.Add(headeritemFilename);
@@ -664,7 +664,7 @@ namespace Forms
                 TvwView.Headers.Add(headeritemDisk);
                 TvwView.Headers.Add(headeritemEmulation);
                 TvwView.Headers.Add(headeritemHardware);
-                TvwView.Headers.Add(headeritemEncription);
+                TvwView.Headers.Add(headeritemEncryption);
 
                 // Define the row height.
                 TvwView.RowHeight = 50;
@@ -780,8 +780,8 @@ namespace Forms
 
                                 Image img = null;
 
-                                // Calculate the gap between the hardware types.
-                                int x;
+                                // Calculate the gap between the emulation types.
+                                int y;
                                 int gap = 2;
                                 // The icons are centred in the cell. For example, a width of 100,
                                 // two icons of 32 and a gap of 2 give ceil((100 - (64 + 4)) / 2) =
@@ -793,10 +793,9 @@ namespace Forms
                                     // Select the image from the collection.
                                     img = mEmulationImages[Index].Image(emulationItem.Slots[Index]);
 
-                                    // Despite its name, x holds the vertical position that centres
-                                    // the image in the row.
-                                    x = (int)Math.Floor(bounds.Y + ((bounds.Height - img.Height) * 0.5f));
-                                    e.Graphics.DrawImage(img, new Rectangle(bounds.X + left, x, img.Width, img.Height), new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
+                                    // y is the vertical position that centres the image in the row.
+                                    y = (int)Math.Floor(bounds.Y + ((bounds.Height - img.Height) * 0.5f));
+                                    e.Graphics.DrawImage(img, new Rectangle(bounds.X + left, y, img.Width, img.Height), new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
 
                                     left += img.Width + gap;
                                 }
@@ -815,7 +814,7 @@ namespace Forms
                                 Image img = null;
 
                                 // Calculate the gap between the hardware types.
-                                int x;
+                                int y;
                                 int gap = 2;
                                 // This works like the emulation column. The slot count comes from
                                 // the row, so a row with more slots than the five hardware images
@@ -826,8 +825,8 @@ namespace Forms
                                     // Select the image from the collection.
                                     img = mHardwareImages[Index].Image(hardwareItem.Slots[Index]);
 
-                                    x = (int)Math.Floor(bounds.Y + ((bounds.Height - img.Height) * 0.5f));
-                                    e.Graphics.DrawImage(img, new Rectangle(bounds.X + left, x, img.Width, img.Height), new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
+                                    y = (int)Math.Floor(bounds.Y + ((bounds.Height - img.Height) * 0.5f));
+                                    e.Graphics.DrawImage(img, new Rectangle(bounds.X + left, y, img.Width, img.Height), new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
 
                                     left += img.Width + gap;
                                 }
@@ -979,10 +978,10 @@ namespace Forms
                             foreach (Database.User.FileItem userROM in userROMs)
                             {
                                 // Collate all zip's records.
-                                if ((byte)userROM.FileTypeID == 255)
+                                if ((byte)userROM.FileTypeID == (byte)FileTypes.ZIP)
                                 {
 
-                                    FileNode zipNode = new FileNode(userROM.FileID, userROM.Name, userROM.RomID, userROM.FullName, (FileTypes)(byte)userROM.FileTypeID, (FileStatusTypes)(System.IO.File.Exists(userROM.FullName) ? 1 : 0));
+                                    FileNode zipNode = new FileNode(userROM.FileID, userROM.Name, userROM.RomID, userROM.FullName, (FileTypes)(byte)userROM.FileTypeID, (System.IO.File.Exists(userROM.FullName) ? FileStatusTypes.Available : FileStatusTypes.Missing));
                                     if (zipNode !=  null)
                                     {
 
@@ -1007,7 +1006,7 @@ namespace Forms
                                     }
                                 }
                                 else
-                                    gameNode.Nodes.Add(new FileNode(userROM.FileID, userROM.Name, userROM.RomID, userROM.FullName, (FileTypes)(byte)userROM.FileTypeID, (FileStatusTypes)(System.IO.File.Exists(userROM.FullName) ? 1 : 0)));
+                                    gameNode.Nodes.Add(new FileNode(userROM.FileID, userROM.Name, userROM.RomID, userROM.FullName, (FileTypes)(byte)userROM.FileTypeID, (System.IO.File.Exists(userROM.FullName) ? FileStatusTypes.Available : FileStatusTypes.Missing)));
                             }
 
                         }
@@ -1043,10 +1042,10 @@ namespace Forms
                                     foreach (Database.User.FileItem userROM in userROMs)
                                     {
                                         // Collate all zip's records.
-                                        if ((byte)userROM.FileTypeID == 255)
+                                        if ((byte)userROM.FileTypeID == (byte)FileTypes.ZIP)
                                         {
 
-                                            FileNode zipNode = new FileNode(userROM.FileID, userROM.Name, userROM.RomID, userROM.FullName, (FileTypes)(byte)userROM.FileTypeID, (FileStatusTypes)(System.IO.File.Exists(userROM.FullName) ? 1 : 0));
+                                            FileNode zipNode = new FileNode(userROM.FileID, userROM.Name, userROM.RomID, userROM.FullName, (FileTypes)(byte)userROM.FileTypeID, (System.IO.File.Exists(userROM.FullName) ? FileStatusTypes.Available : FileStatusTypes.Missing));
                                             if (zipNode != null)
                                             {
 
@@ -1072,7 +1071,7 @@ namespace Forms
 
                                         }
                                         else
-                                            gameNode.Nodes.Add(new FileNode(userROM.FileID, userROM.Name, userROM.RomID, userROM.FullName, (FileTypes)(byte)userROM.FileTypeID, (FileStatusTypes)(System.IO.File.Exists(userROM.FullName) ? 1 : 0)));
+                                            gameNode.Nodes.Add(new FileNode(userROM.FileID, userROM.Name, userROM.RomID, userROM.FullName, (FileTypes)(byte)userROM.FileTypeID, (System.IO.File.Exists(userROM.FullName) ? FileStatusTypes.Available : FileStatusTypes.Missing)));
 
                                     }
 
@@ -1296,7 +1295,7 @@ namespace Forms
 
         }
 
-        private void Background_Woker(object sender, DoWorkEventArgs e)
+        private void BackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
 
         }
@@ -1315,7 +1314,7 @@ namespace Forms
         /// <param name="rootnode">The node to search.</param>
         /// <param name="rootpath">The selected folder.</param>
         /// <param name="diskfiles">The disk files found.</param>
-        private void BranchNodeA(TreeViewNodeBase rootnode, string rootpath, ref List<DiskFile> diskfiles)
+        private void MatchDiskFiles(TreeViewNodeBase rootnode, string rootpath, ref List<DiskFile> diskfiles)
         {
 
             if ((rootnode.Nodes != null) && (rootnode.Nodes.Count > 0))
@@ -1500,7 +1499,7 @@ namespace Forms
                                 // A series node holds games one level down, so the method calls
                                 // itself on it. Only Game and Series nodes are handled, and any
                                 // other node type is passed over.
-                                BranchNodeA(node, rootpath, ref diskfiles);
+                                MatchDiskFiles(node, rootpath, ref diskfiles);
                                 break;
                             }
                     }
@@ -1556,7 +1555,7 @@ namespace Forms
         {
 
             // The flag is reset before each scan so the "found" message reflects this scan only.
-            // BranchNodeA sets it whenever it writes a new row.
+            // MatchDiskFiles sets it whenever it writes a new row.
             mFoundRoms = false;
 
             // Hide and close the calling form.
@@ -1597,7 +1596,7 @@ namespace Forms
                                     try
                                     {
                                         // CRC32 is formatted with "X8", giving eight upper-case
-                                        // hex digits, because BranchNodeA compares it case
+                                        // hex digits, because MatchDiskFiles compares it case
                                         // sensitively against the stored value. BitConverter reads
                                         // the hash bytes in the machine's byte order.
                                         diskFile.CRC32 = string.Format("{0:X8}", BitConverter.ToInt32(crc32.ComputeHash(stream), 0));
@@ -1719,7 +1718,7 @@ namespace Forms
                     // whose game sits in a closed category is not recorded.
                     foreach (_TreeView.TreeViewNode node in TrvRoms.Nodes)
                         if (node is RootNode)
-                            BranchNodeA((TreeViewNodeBase)node, mSelectedFolder, ref diskFiles);
+                            MatchDiskFiles((TreeViewNodeBase)node, mSelectedFolder, ref diskFiles);
                 }
 
                 Display_Throbber_Stop();
@@ -1762,7 +1761,7 @@ namespace Forms
 
                     List<DiskFile> diskFiles = new List<DiskFile>();
                     // A single file goes through the same list-based path as a folder scan, so
-                    // BranchNodeA needs no separate branch for it.
+                    // MatchDiskFiles needs no separate branch for it.
                     diskFiles.Add(new DiskFile(dialog.FileName));
 
                     if ((diskFiles != null) && (diskFiles.Count > 0))
@@ -1889,7 +1888,7 @@ namespace Forms
                     {
                         foreach (_TreeView.TreeViewNode node in TrvRoms.Nodes)
                             if (node is RootNode)
-                                BranchNodeA((TreeViewNodeBase)node, mSelectedFolder, ref diskFiles);
+                                MatchDiskFiles((TreeViewNodeBase)node, mSelectedFolder, ref diskFiles);
                     }
 
                     Display_Throbber_Stop();
