@@ -10,8 +10,8 @@ using Database.Administrator;
 using Database.User;
 using Xunit;
 
-// The database layer under the jobs: User.db's tables (job 1), settings (job 9), the file records of a
-// scan and a delete (jobs 4..6) and the catalogue queries behind browsing and showing a game (jobs 2, 3).
+// The database layer: User.db's tables made at start, the settings, the file records of a scan and a
+// delete, and the catalogue queries behind browsing and showing a game.
 public class DatabaseTests
 {
     // As FrmMain_Shown does: a fresh folder, then User.db's tables from the embedded tables.xml.
@@ -80,7 +80,7 @@ public class DatabaseTests
         {
             Assert.ThrowsAny<SQLiteException>(() => database.Insert("Settings", new List<Databases.SQL.Field> { new Databases.SQL.Field("SettingID", 1, Databases.SQL.DataTypes.INTEGER) }));
             Assert.ThrowsAny<SQLiteException>(() => database.ExecuteNonQuery("INSERT INTO Settings (SettingID) VALUES (1)"));
-            Assert.ThrowsAny<SQLiteException>(() => database.ExecuteScaler("SELECT Missing FROM Settings"));
+            Assert.ThrowsAny<SQLiteException>(() => database.ExecuteScalar("SELECT Missing FROM Settings"));
         }
     }
 

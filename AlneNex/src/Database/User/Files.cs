@@ -44,8 +44,7 @@ namespace Database.User
             {
                 // Single quotes are doubled so the name stays one SQL string literal; It's becomes
                 // It''s. A null name throws at Replace.
-                FileItem file = data.Item("Select * From Files Where GameID=" + gameid.ToString() + " and Name='" + name.Replace("'", "''") + "'", typeof(FileItem)) as FileItem;
-                return file;
+                return data.Item("Select * From Files Where GameID=" + gameid.ToString() + " and Name='" + name.Replace("'", "''") + "'", typeof(FileItem)) as FileItem;
             }
         }
 

@@ -14,8 +14,7 @@ namespace Database.User
             using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
             {
                 // The as cast yields null when no SettingItem comes back.
-                SettingItem setting = data.Item("SELECT * FROM Settings WHERE SettingID=1", typeof(SettingItem)) as SettingItem;
-                return setting;
+                return data.Item("SELECT * FROM Settings WHERE SettingID=1", typeof(SettingItem)) as SettingItem;
             }
         }
 

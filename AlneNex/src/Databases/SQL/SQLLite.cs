@@ -91,12 +91,12 @@ namespace Databases.SQL
 
         #endregion
 
-        public int ExecuteScaler(string query)
+        public int ExecuteScalar(string query)
         {
             return this.callExecuteScalar(query);
         }
 
-        public int ExecuteScaler(string query, bool close)
+        public int ExecuteScalar(string query, bool close)
         {
             return this.callExecuteScalar(query, close);
         }

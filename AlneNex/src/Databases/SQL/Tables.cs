@@ -28,7 +28,7 @@ namespace Databases.SQL
                 if (this.mSQLLite != null && mSQLLite.IsOpen)
                 {
                     string sql = "SELECT DISTINCT tbl_name from sqlite_master WHERE tbl_name = '" + (TableName ?? String.Empty).Replace("'", "''") + "'";
-                    int n = mSQLLite.ExecuteScaler(sql);
+                    int n = mSQLLite.ExecuteScalar(sql);
 
                     if (n > 0)
                         ret = true;
@@ -66,51 +66,51 @@ namespace Databases.SQL
 
                                 if (node.HasChildNodes)
                                 {
-                                    XmlNode node2 = node.SelectSingleNode("fields");
+                                    XmlNode fieldsNode = node.SelectSingleNode("fields");
 
-                                    if (node2 != null && node2.HasChildNodes)
+                                    if (fieldsNode != null && fieldsNode.HasChildNodes)
                                     {
-                                        for (int i = 0; i < node2.ChildNodes.Count; i++)
+                                        for (int i = 0; i < fieldsNode.ChildNodes.Count; i++)
                                         {
-                                            string s = node2.ChildNodes[i].Name;
-                                            string s2 = node2.ChildNodes[i].InnerText;
+                                            string columnName = fieldsNode.ChildNodes[i].Name;
+                                            string typeName = fieldsNode.ChildNodes[i].InnerText;
                                             DataTypes datatype = DataTypes.INTEGER;
                                             int size = -1;
 
                                             int attributes = 0;
 
-                                            if (s2.ToLower() == "integer")
+                                            if (typeName.ToLower() == "integer")
                                                 datatype = DataTypes.INTEGER;
-                                            else if (s2.ToLower() == "real")
+                                            else if (typeName.ToLower() == "real")
                                                 datatype = DataTypes.REAL;
-                                            else if (s2.ToLower() == "text")
+                                            else if (typeName.ToLower() == "text")
                                                 datatype = DataTypes.TEXT;
-                                            else if (s2.ToLower() == "blob")
+                                            else if (typeName.ToLower() == "blob")
                                                 datatype = DataTypes.BLOB;
-                                            else if (s2.ToLower() == "numeric")
+                                            else if (typeName.ToLower() == "numeric")
                                                 datatype = DataTypes.NUMERIC;
 
-                                            XmlAttributeCollection attrs = node2.ChildNodes[i].Attributes;
+                                            XmlAttributeCollection attrs = fieldsNode.ChildNodes[i].Attributes;
 
                                             if (attrs != null && attrs.Count > 0)
                                             {
                                                 for (int k = 0; k < attrs.Count; k++)
                                                 {
                                                     XmlAttribute attr = attrs[k];
-                                                    string n = attr.Name;
+                                                    string attributeName = attr.Name;
 
-                                                    if (n.ToLower() == "primarykey")
-                                                        attributes += 1;
-                                                    else if (n.ToLower() == "notnull")
-                                                        attributes += 2;
-                                                    else if (n.ToLower() == "collatenocase")
-                                                        attributes += 4;
-                                                    else if (n.ToLower() == "size")
+                                                    if (attributeName.ToLower() == "primarykey")
+                                                        attributes += (int)Column.ColumnAttributes.PrimaryKey;
+                                                    else if (attributeName.ToLower() == "notnull")
+                                                        attributes += (int)Column.ColumnAttributes.NotNull;
+                                                    else if (attributeName.ToLower() == "collatenocase")
+                                                        attributes += (int)Column.ColumnAttributes.COLLATE_NOCASE;
+                                                    else if (attributeName.ToLower() == "size")
                                                         size = int.Parse(attr.Value);
                                                 }
                                             }
 
-                                            columns.Add(new Column(s, datatype, size, attributes));
+                                            columns.Add(new Column(columnName, datatype, size, attributes));
 
                                         }
                                     }
@@ -186,7 +186,7 @@ namespace Databases.SQL
 
             sql += ")";
 
-            int n = mSQLLite.ExecuteNonQuery(sql);
+            mSQLLite.ExecuteNonQuery(sql);
         }
 
         private void Update(string tablename, List<Column> columns)
@@ -198,20 +198,20 @@ namespace Databases.SQL
             {
                 for (int j = 0; j < columns.Count; j++)
                 {
-                    int n = -1;
+                    int index = -1;
 
                     for (int k = 0; k < tablecolumns.Count; k++)
                     {
-                        Column c2 = tablecolumns[k];
+                        Column tableColumn = tablecolumns[k];
 
-                        if (String.Compare(c2.Name, columns[j].Name, true) == 0)
+                        if (String.Compare(tableColumn.Name, columns[j].Name, true) == 0)
                         {
-                            n = tablecolumns.IndexOf(c2);
+                            index = tablecolumns.IndexOf(tableColumn);
                             break;
                         }
                     }
 
-                    if (n == -1)
+                    if (index == -1)
                     {
                         Column column = columns[j];
 
@@ -270,22 +270,22 @@ namespace Databases.SQL
 
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        string s3 = dt.Rows[i]["name"].ToString();
-                        string s4 = dt.Rows[i]["type"].ToString();
+                        string name = dt.Rows[i]["name"].ToString();
+                        string type = dt.Rows[i]["type"].ToString();
 
                         DataTypes datatype = DataTypes.INTEGER;
-                        if (s4.ToUpper() == "INTEGER")
+                        if (type.ToUpper() == "INTEGER")
                             datatype = DataTypes.INTEGER;
-                        else if (s4.ToUpper() == "REAL")
+                        else if (type.ToUpper() == "REAL")
                             datatype = DataTypes.REAL;
-                        else if (s4.ToUpper() == "TEXT")
+                        else if (type.ToUpper() == "TEXT")
                             datatype = DataTypes.TEXT;
-                        else if (s4.ToUpper() == "BLOB")
+                        else if (type.ToUpper() == "BLOB")
                             datatype = DataTypes.BLOB;
-                        else if (s4.ToUpper() == "NUMERIC")
+                        else if (type.ToUpper() == "NUMERIC")
                             datatype = DataTypes.NUMERIC;
 
-                        columns.Add(new Column(s3, datatype));
+                        columns.Add(new Column(name, datatype));
                     }
                 }
                 catch (Exception)
