@@ -41,7 +41,7 @@ public partial class Cryptographies
             for (int i = 0; i <= (cbSize - 1); i++)
             {
                 idx = ((_CRC32 & 0xFF) ^ array[ibStart + i]);
-                _CRC32 = (uint)(((_CRC32 & 0xFFFFFF00) / 0x100) & 0x00FFFFFF);
+                _CRC32 = ((_CRC32 & 0xFFFFFF00) / 0x100) & 0x00FFFFFF;
                 _CRC32 ^= _Table[idx];
             }
         }

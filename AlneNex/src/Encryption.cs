@@ -32,7 +32,7 @@ public class Encryption
         long failedfileatposition = 0;
         string[] segs = segments.Split(new string[] { "," }, System.StringSplitOptions.RemoveEmptyEntries);
 
-        using (System.IO.FileStream streamreader = new System.IO.FileStream(fullname, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+        using (System.IO.FileStream stream = new System.IO.FileStream(fullname, System.IO.FileMode.Open, System.IO.FileAccess.Read))
         using (Cryptographies.CRC32 crc = new Cryptographies.CRC32())
         {
             try
@@ -48,15 +48,15 @@ public class Encryption
                     if (l < numberofsegments - 1)
                     {
                         bytes = new byte[filesegmentsize];
-                        streamreader.Seek((long)(l * filesegmentsize), System.IO.SeekOrigin.Begin);
-                        bytereadincount = streamreader.Read(bytes, 0, filesegmentsize);
+                        stream.Seek(l * filesegmentsize, System.IO.SeekOrigin.Begin);
+                        bytereadincount = stream.Read(bytes, 0, filesegmentsize);
                     }
                     //Handles last segment
                     else
                     {
-                        bytes = new byte[(int)(streamreader.Length - (l * filesegmentsize))];
-                        streamreader.Seek((long)(l * filesegmentsize), System.IO.SeekOrigin.Begin);
-                        bytereadincount = streamreader.Read(bytes, 0, (int)(streamreader.Length - (l * filesegmentsize)));
+                        bytes = new byte[(int)(stream.Length - (l * filesegmentsize))];
+                        stream.Seek(l * filesegmentsize, System.IO.SeekOrigin.Begin);
+                        bytereadincount = stream.Read(bytes, 0, (int)(stream.Length - (l * filesegmentsize)));
                     }
 
                     hash = BitConverter.ToInt32(crc.ComputeHash(bytes), 0);

@@ -394,7 +394,7 @@ namespace AlneNex.Controls
 
             set
             {
-                if (value >= (byte)5)
+                if (value >= 5)
                 {
                     mBarThickness = value;
                     Refresh();
@@ -413,7 +413,7 @@ namespace AlneNex.Controls
 
             set
             {
-                if (value >= (byte)1 && value <= (byte)10)
+                if (value >= 1 && value <= 10)
                 {
                     mRailThickness = value;
                     Refresh();
@@ -421,7 +421,7 @@ namespace AlneNex.Controls
             }
         }
 
-        public void RestInnerProgressBar()
+        public void ResetInnerProgressBar()
         {
         }
     }
