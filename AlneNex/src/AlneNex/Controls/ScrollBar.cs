@@ -23,8 +23,8 @@ namespace AlneNex.Controls
         /// Last mouse coordinate along the scroll axis; a drag moves the thumb by the offset from
         /// here, so it is reset on every mouse down and after each drag step.
         /// </summary>
-        private int mMeterY;
-        private int mMeterX;
+        private int mLastMouseY;
+        private int mLastMouseX;
 
         private ScrollOrientation mOrientation;
         private Rectangle mArrowUpBounds;
@@ -335,9 +335,9 @@ namespace AlneNex.Controls
             // Recorded for every press, not only on the thumb, so a drag starts from the press
             // point.
             if (mOrientation == ScrollOrientation.HorizontalScroll)
-                mMeterX = e.X;
+                mLastMouseX = e.X;
             else
-                mMeterY = e.Y;
+                mLastMouseY = e.Y;
         }
 
         protected override void OnMouseEnter(EventArgs e)
@@ -543,7 +543,7 @@ namespace AlneNex.Controls
                 case ScrollOrientation.HorizontalScroll:
                     // The thumb moves by the mouse's distance from the last recorded point, so the
                     // grab offset inside the thumb is kept.
-                    newpos = x + mThumbBounds.Left - mMeterX;
+                    newpos = x + mThumbBounds.Left - mLastMouseX;
                     if (newpos < mArrowWidth)
                     {
                         // Snaps to Minimum only if the thumb is not already at the start, so
@@ -578,7 +578,7 @@ namespace AlneNex.Controls
                         mUpperTrackBounds = new Rectangle(mArrowWidth, 0, mThumbBounds.Left - mArrowWidth, Height);
                         mLowerTrackBounds = new Rectangle(mThumbBounds.Right, 0, Width - (mThumbBounds.Right + mArrowWidth), Height);
                         this.Invalidate();
-                        mMeterX = x;
+                        mLastMouseX = x;
                         int p_height = Width - (mArrowWidth * 2) - mThumbBounds.Width;
                         mOldValue = Value;
                         // Converts the thumb offset back to a value: Maximum / free track length *
@@ -589,7 +589,7 @@ namespace AlneNex.Controls
                     }
                     break;
                 case ScrollOrientation.VerticalScroll:
-                    newpos = y + mThumbBounds.Top - mMeterY;
+                    newpos = y + mThumbBounds.Top - mLastMouseY;
 
                     // Mirrors the horizontal case: past either end the value snaps to that end,
                     // otherwise the thumb follows the mouse and Value is derived from its
@@ -624,7 +624,7 @@ namespace AlneNex.Controls
                         mUpperTrackBounds = new Rectangle(0, mArrowHeight, Width, mThumbBounds.Top - mArrowHeight);
                         mLowerTrackBounds = new Rectangle(0, mThumbBounds.Bottom, Width, Height - (mThumbBounds.Bottom + mArrowHeight));
                         this.Invalidate();
-                        mMeterY = y;
+                        mLastMouseY = y;
                         int p_height = Height - (mArrowHeight * 2) - mThumbBounds.Height;
                         mOldValue = Value;
                         // With free length 149 and Maximum 100, an offset of 75 gives (100 / 149)

@@ -31,8 +31,6 @@ namespace AlneNex.Controls
 
             this.UpdateStyles();
 
-            // The field starts white, though DefaultValue says red, so the designer treats white
-            // as changed and serializes it.
             mGripperColour = Color.White;
 
         }
@@ -89,7 +87,7 @@ namespace AlneNex.Controls
         #region Overriden Methods
         protected override void OnPaint(PaintEventArgs e)
         {
-            int multipler, position;
+            int verticalcentre, horizontalcentre;
             Rectangle bounds = this.SplitterRectangle;
             // The splitter is filled only when colouring is enabled; the edge is drawn either way.
             if (mSplitterColorize)
@@ -101,9 +99,9 @@ namespace AlneNex.Controls
                 return;
             // Centre of the splitter on each axis, rounded down; a splitter at Y 100 with height 4
             // gives 102.
-            multipler = this.SplitterRectangle.Y + (int)(Math.Floor((double)(this.SplitterRectangle.Height * .5f)));
-            position = bounds.X + (int)(Math.Floor((double)(bounds.Width * .5f)));
-            SplitContainerRenderer.DrawGripper(e.Graphics, this.Orientation, multipler, position, mGripperColour);
+            verticalcentre = this.SplitterRectangle.Y + (int)(Math.Floor((double)(this.SplitterRectangle.Height * .5f)));
+            horizontalcentre = bounds.X + (int)(Math.Floor((double)(bounds.Width * .5f)));
+            SplitContainerRenderer.DrawGripper(e.Graphics, this.Orientation, verticalcentre, horizontalcentre, mGripperColour);
         }
         #endregion
     }

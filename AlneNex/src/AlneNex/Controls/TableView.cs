@@ -70,7 +70,7 @@ namespace AlneNex.Controls
 		public delegate void RowRemovedEventHandler(object sender, System.EventArgs e);	
 		public event RowRemovedEventHandler Row_Removed;
 
-		protected virtual void OnRemoveAt(System.EventArgs e)
+		protected virtual void OnRowRemoved(System.EventArgs e)
 		{
 			if (Row_Removed != null)
                 Row_Removed(this, e);
@@ -478,7 +478,7 @@ namespace AlneNex.Controls
 
 		private void Rows_Removed(object sender, System.EventArgs e)
 		{
-			OnRemoveAt(e);
+			OnRowRemoved(e);
 			// Removal raises the public event first, then refits the size and the scroll bar
 			// before repainting.
 			Calculate_AutoResize();
@@ -722,20 +722,20 @@ namespace AlneNex.Controls
 			{
 				if (mRows != null && mRows.Count > 0)
 				{
-					for(int x=0;x<mRows.Count;x++)
+					for(int rowindex=0;rowindex<mRows.Count;rowindex++)
 					{
 						// A row is drawn only when its bounds reach into the visible band from 0
 						// to Height. Rows fully above or below that band are skipped.
-						if (mRows[x].Bounds.Bottom >= 0 && !(mRows[x].Bounds.Top > this.Height))
+						if (mRows[rowindex].Bounds.Bottom >= 0 && !(mRows[rowindex].Bounds.Top > this.Height))
 						{
 							// Each row's position comes from its own Bounds. The scroll value
 							// passed here does not move what the default drawing paints.
-							_Row_Draw(e.Graphics, mRows[x], (int)VsbBar.Value);
+							_Row_Draw(e.Graphics, mRows[rowindex], (int)VsbBar.Value);
 
-							if (mRows[x].Columns != null && mRows[x].Columns.Count > 0)
+							if (mRows[rowindex].Columns != null && mRows[rowindex].Columns.Count > 0)
 							{
-								for(int yy=0;yy<mRows[x].Columns.Count;yy++)
-									_Column_Draw(e.Graphics, mRows[x].Columns[yy]);
+								for(int columnindex=0;columnindex<mRows[rowindex].Columns.Count;columnindex++)
+									_Column_Draw(e.Graphics, mRows[rowindex].Columns[columnindex]);
 							}
 						}						
 					}
@@ -743,9 +743,9 @@ namespace AlneNex.Controls
 
 				// Headers are drawn after the rows so they paint over any row that scrolls beneath
 				// them.
-				for(int y=0;y<=mHeaders.Count-1;y++)
+				for(int headerindex=0;headerindex<=mHeaders.Count-1;headerindex++)
 				{
-					_Header_Draw(e.Graphics, mHeaders[y], (int)VsbBar.Value);
+					_Header_Draw(e.Graphics, mHeaders[headerindex], (int)VsbBar.Value);
 				}
 			}
 		}

@@ -1,7 +1,7 @@
 namespace AlneNex.Controls._ScrollBar
 {
     /// <summary>
-    /// The ScrollBar event arguments for the ValueChanged event.
+    /// The ScrollBar event arguments for the Scroll event.
     /// </summary>
     public class ScrollBarEventArgs
     {

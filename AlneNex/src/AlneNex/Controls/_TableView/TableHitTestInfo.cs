@@ -27,7 +27,7 @@ namespace AlneNex.Controls._TableView
         /// <summary>
         /// Constructors
         /// 
-        /// Create a new instance of TableViewHitTestInfo
+        /// Create a new instance of TableHitTestInfo
         /// </summary>
         /// <param name="index">
         /// index: The index of the column selected

@@ -35,7 +35,7 @@ namespace AlneNex.Controls._TreeView
         /// </param>
         public AddedEventArgs(TreeViewNode node, int index)
         {
-            // Callers in CollectionBase always pass 0 for the index.
+            // CollectionBase passes the position the node was appended at.
             mNode = node;
             // The index is kept exactly as given, even if it is not the node's position.
             mIndex = index;

@@ -370,7 +370,7 @@ namespace AlneNex.Controls._TreeView
         {
             // The parent is captured before removal because the index no longer points at the node
             // afterwards; an out-of-range index throws here before any change.
-            object owner = ((TreeViewNode)base[index]).Parent;
+            object owner = base[index].Parent;
             base.RemoveAt(index);
             // RemovedAt fires after removal, the reverse order of Remove.
             OnRemovedAt(new RemovedAtEventArgs(owner, index));

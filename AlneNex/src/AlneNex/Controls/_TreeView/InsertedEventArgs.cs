@@ -25,7 +25,7 @@ namespace AlneNex.Controls._TreeView
         /// <summary>
         /// Constructor
         /// 
-        /// Create a new instance of InsertedEventsArgs
+        /// Create a new instance of InsertedEventArgs
         /// </summary>
         /// <param name="index">
         /// index: The specified location where the node has been added

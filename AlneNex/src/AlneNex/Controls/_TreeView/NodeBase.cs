@@ -84,7 +84,7 @@ namespace AlneNex.Controls._TreeView
         protected bool GetCollapsed { get { return mCollapse; } }
 
         /// <summary>
-        /// Collapse
+        /// CallCollapse
         /// 
         /// Collapse the node
         /// </summary>
@@ -104,7 +104,7 @@ namespace AlneNex.Controls._TreeView
         protected bool GetExpanded { get { return mExpand; } }
 
         /// <summary>
-        /// Expand
+        /// CallExpand
         /// 
         /// Expand the node
         /// </summary>

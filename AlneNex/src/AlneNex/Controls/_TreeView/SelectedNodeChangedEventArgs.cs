@@ -86,7 +86,7 @@ namespace AlneNex.Controls._TreeView
         /// index: The location of the node
         /// </param>
         /// <param name="item">
-        /// node: The node information
+        /// item: The node information
         /// </param>
         /// <param name="e">
         /// e: The mouse button used

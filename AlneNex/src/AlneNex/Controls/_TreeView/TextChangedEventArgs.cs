@@ -31,7 +31,7 @@ namespace AlneNex.Controls._TreeView
         /// node: The node that has changed
         /// </param>
         /// <param name="text">
-        /// test: The new text that has been assigned to the node
+        /// text: The new text that has been assigned to the node
         /// </param>
         public TextChangedEventArgs(TreeViewNode node, string text)
         {

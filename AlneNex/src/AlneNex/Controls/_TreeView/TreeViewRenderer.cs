@@ -163,7 +163,7 @@ namespace AlneNex.Controls._TreeView
 
                 // Reused across the loop to decide whether an ancestor's vertical line continues
                 // through this row.
-                bool wasdrawn;
+                bool linecontinues;
 
                 /* Holds details of the Child nodes */
                 if (node.Nodes.Count > 0)
@@ -221,45 +221,45 @@ namespace AlneNex.Controls._TreeView
                 }
 
                 /* Draw lines for each node above this nodes parent to extend the lines down the tree */
-                wasdrawn = false;
+                linecontinues = false;
                 // One pass per ancestor level, from the root level 0 up to one above this node.
-                int on;
+                int ancestorlevel;
                 // Level is recomputed by walking parents on each use; with no parents the loop
                 // does not run.
-                for (on = 0; on <= node.Level - 1; on++)
+                for (ancestorlevel = 0; ancestorlevel <= node.Level - 1; ancestorlevel++)
                 {
-                    TreeViewNode trytofind;
+                    TreeViewNode ancestor;
 
-                    // For example, a node at level 3 walks up three parents when on is 0, reaching
-                    // its root.
-                    trytofind = node; int parentlevel = node.Level;
-                    wasdrawn = false;
-                    // The walk stops at the ancestor whose level equals on.
-                    while (parentlevel != on)
+                    // For example, a node at level 3 walks up three parents when ancestorlevel is 0,
+                    // reaching its root.
+                    ancestor = node; int parentlevel = node.Level;
+                    linecontinues = false;
+                    // The walk stops at the ancestor whose level equals ancestorlevel.
+                    while (parentlevel != ancestorlevel)
                     {
-                        trytofind = (TreeViewNode)trytofind.Parent;
+                        ancestor = (TreeViewNode)ancestor.Parent;
                         parentlevel--;
                     }
                     // A root ancestor is checked against the top-level collection passed in.
-                    if (trytofind.Parent == null)
+                    if (ancestor.Parent == null)
                     {
                         // A line continues only if the root has a later sibling below it.
-                        if (nodes.IndexOf(trytofind) < nodes.Count - 1)
-                            wasdrawn = true;
+                        if (nodes.IndexOf(ancestor) < nodes.Count - 1)
+                            linecontinues = true;
                     }
                     else
                     {
                         // A nested ancestor continues the line only if its parent holds a later
                         // sibling after it.
-                        if (((TreeViewNode)trytofind.Parent).Nodes.IndexOf(trytofind) < ((TreeViewNode)trytofind.Parent).Nodes.Count - 1)
-                            wasdrawn = true;
+                        if (((TreeViewNode)ancestor.Parent).Nodes.IndexOf(ancestor) < ((TreeViewNode)ancestor.Parent).Nodes.Count - 1)
+                            linecontinues = true;
                     }
 
-                    // The x offset is on × indent + glyph width + 1; for example, indent 19 with a
-                    // 9-wide glyph at level 1 gives bounds.X + 29.
-                    if (wasdrawn)
+                    // The x offset is ancestorlevel × indent + glyph width + 1; for example, indent 19
+                    // with a 9-wide glyph at level 1 gives bounds.X + 29.
+                    if (linecontinues)
                         /* Draw the line down through the bottom of the node */
-                        graphics.DrawLine(pen, new Point(bounds.X + on * indent + size.Width + 1, bounds.Y), new Point(bounds.X + on * indent + size.Width + 1, bounds.Bottom));
+                        graphics.DrawLine(pen, new Point(bounds.X + ancestorlevel * indent + size.Width + 1, bounds.Y), new Point(bounds.X + ancestorlevel * indent + size.Width + 1, bounds.Bottom));
                 }
             }
         }

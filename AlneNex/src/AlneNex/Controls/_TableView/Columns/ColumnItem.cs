@@ -6,8 +6,8 @@ using AlneNex.Controls._TableView.Rows;
 namespace AlneNex.Controls._TableView.Columns
 {
     /// <summary>
-    /// The Item class, a derived implementation of the ItemBase class, 
-    /// defining how an Item should look.
+    /// The ColumnItem class, a derived implementation of the ItemBase class, 
+    /// defining how a column should look.
     /// </summary>
     public class ColumnItem : ItemBase
     {
@@ -44,13 +44,13 @@ namespace AlneNex.Controls._TableView.Columns
                     // A column's index within its row selects the header it lines up with. X is
                     // the sum of the floored widths of the headers to its left, matching
                     // HeaderItem.Location.
-                    int thisIndex = (int)this.GetParent.Columns.IndexOf(this);
+                    int thisIndex = this.GetParent.Columns.IndexOf(this);
                     if ( thisIndex >= 0 ) {
                         for ( int i = 0; i < this.GetParent.Parent.Headers.Count - 1; i++ ) {
                             if ( i == thisIndex ) {
                                 break;
                             }
-                            newX += (int)Math.Floor(this.GetParent.Parent.Width * 0.01f * (float)this.GetParent.Parent.Headers[i].Width);
+                            newX += (int)Math.Floor(this.GetParent.Parent.Width * 0.01f * this.GetParent.Parent.Headers[i].Width);
                         }
                     }
                 }
@@ -76,7 +76,7 @@ namespace AlneNex.Controls._TableView.Columns
                     // the same way as HeaderItem.Size.
                     if ( this.GetParent.Parent.Headers[thisHeaderIndex].Width != -1 ) {
                         if ( thisHeaderIndex >= 0 && thisHeaderIndex <= this.GetParent.Parent.Headers.Count - 1 )
-                            thisWidth = (int)Math.Floor(this.GetParent.Parent.Width * 0.01f * (float)this.GetParent.Parent.Headers[thisHeaderIndex].Width);
+                            thisWidth = (int)Math.Floor(this.GetParent.Parent.Width * 0.01f * this.GetParent.Parent.Headers[thisHeaderIndex].Width);
                         else
                             return new Size(thisWidth, this.GetParent.Parent.RowHeight);
                     } else {
@@ -85,7 +85,7 @@ namespace AlneNex.Controls._TableView.Columns
                             if ( i == thisHeaderIndex ) {
                                 // Stops Width from being calculated, as we're at the width to calculate from
                             } else {
-                                headerWidth += (int)Math.Floor(this.GetParent.Parent.Width * 0.01f * (float)this.GetParent.Parent.Headers[i].Width);
+                                headerWidth += (int)Math.Floor(this.GetParent.Parent.Width * 0.01f * this.GetParent.Parent.Headers[i].Width);
                             }
                         }
                         // Calculate the width to calculate from

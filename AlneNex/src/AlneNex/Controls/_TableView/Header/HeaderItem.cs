@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace AlneNex.Controls._TableView.Header
 {
     /// <summary>
-    /// The Item class, a derived implementation of the ItemBase class, 
-    /// defining how an Item should look.
+    /// The HeaderItem class, a derived implementation of the ItemBase class, 
+    /// defining how a header should look.
     /// </summary>
     public class HeaderItem : ItemBase
     {
@@ -53,13 +53,13 @@ namespace AlneNex.Controls._TableView.Header
                     // X is the sum of the floored pixel widths of every header before this one. In
                     // a 400 px table with headers of 25% and 50%, the third header starts at 100 +
                     // 200 = 300. A header not in the list, or the first one, starts at 0.
-                    int thisIndex = (int)this.GetParent.Headers.IndexOf(this);
+                    int thisIndex = this.GetParent.Headers.IndexOf(this);
                     if ( thisIndex > 0 ) {
                         for ( int i = 0; i < this.GetParent.Headers.Count - 1; i++ ) {
                             if ( i == thisIndex ) {
                                 break;
                             }
-                            newX += (int)Math.Floor(this.GetParent.Width * 0.01f * (float)this.GetParent.Headers[i].Width);
+                            newX += (int)Math.Floor(this.GetParent.Width * 0.01f * this.GetParent.Headers[i].Width);
                         }
                     }
                 }
@@ -75,7 +75,7 @@ namespace AlneNex.Controls._TableView.Header
             get {   
                 // A Width of -1 marks the header that fills whatever the other headers leave.
                 if (this.Width != -1)
-                    return new Size((int)Math.Floor(this.GetParent.Width * 0.01f * (float)this.Width), this.GetParent.HeaderHeight);
+                    return new Size((int)Math.Floor(this.GetParent.Width * 0.01f * this.Width), this.GetParent.HeaderHeight);
                 
                 int headerWidth = 0;
                 int thisHeaderIndex = this.GetParent.Headers.IndexOf(this);
@@ -86,7 +86,7 @@ namespace AlneNex.Controls._TableView.Header
                         // Every other header's floored width is subtracted from the table width.
                         // With 400 px and headers of 25%, 50% and -1, the fill header gets 400 -
                         // 100 - 200 = 100. Pixels lost to flooring end up in the fill header.
-                        headerWidth += (int)Math.Floor(this.GetParent.Width * 0.01f * (float)this.GetParent.Headers[i].Width);
+                        headerWidth += (int)Math.Floor(this.GetParent.Width * 0.01f * this.GetParent.Headers[i].Width);
                     }
                 }
                 // Calculate the width to calculate from
