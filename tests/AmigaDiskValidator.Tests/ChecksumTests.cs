@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Xunit;
 
-// The CRC32 hasher and the file checksums that the updater hand-over at start (job 11) compares.
+// The CRC32 hasher and the file checksums that the updater hand-over at start compares.
 public class ChecksumTests
 {
     static string Hex(byte[] hash) { return string.Format("{0:X8}", BitConverter.ToInt32(hash, 0)); }
