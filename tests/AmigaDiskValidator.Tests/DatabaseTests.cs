@@ -18,7 +18,7 @@ public class DatabaseTests
     static void CheckTables(string existingTable = null)
     {
         TestFolder.Use();
-        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        using (Databases.SQL.SQLite database = SQLite_User.Instance.SQLite())
         {
             if (existingTable != null)
                 database.ExecuteNonQuery(existingTable);
@@ -28,7 +28,7 @@ public class DatabaseTests
 
     static string[] ColumnNames(string table)
     {
-        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        using (Databases.SQL.SQLite database = SQLite_User.Instance.SQLite())
             return database.Tables.Columns(table).Select(c => c.Name).ToArray();
     }
 
@@ -62,7 +62,7 @@ public class DatabaseTests
         XmlDocument xml = new XmlDocument();
         xml.LoadXml("<tables><table name='Named'><fields><Name notnull='' collatenocase=''>text</Name></fields></table>" +
                     "<table name='Extra'><fields><A>integer</A><B notnull=''>integer</B></fields></table></tables>");
-        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        using (Databases.SQL.SQLite database = SQLite_User.Instance.SQLite())
         {
             database.Tables.Check(xml);
             Assert.Equal("CREATE TABLE Named (Name TEXT NOT NULL COLLATE NOCASE)", new SQLiteCommand("SELECT sql FROM sqlite_master WHERE name='Named'", database.Connection()).ExecuteScalar());
@@ -76,7 +76,7 @@ public class DatabaseTests
     {
         CheckTables();
         Assert.True(Settings.Insert(new SettingItem(true)));
-        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        using (Databases.SQL.SQLite database = SQLite_User.Instance.SQLite())
         {
             Assert.ThrowsAny<SQLiteException>(() => database.Insert("Settings", new List<Databases.SQL.Field> { new Databases.SQL.Field("SettingID", 1, Databases.SQL.DataTypes.INTEGER) }));
             Assert.ThrowsAny<SQLiteException>(() => database.ExecuteNonQuery("INSERT INTO Settings (SettingID) VALUES (1)"));
@@ -111,7 +111,7 @@ public class DatabaseTests
         CheckTables();
         Assert.True(Settings.Insert(new SettingItem(true)));
         List<Databases.SQL.Field> fields = Settings.Find().Clone(0, 4, 0, null, 0).ToFields();
-        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        using (Databases.SQL.SQLite database = SQLite_User.Instance.SQLite())
         {
             database.Connection().Close();
             Assert.Equal(1, database.Update("Settings", fields, "SettingID=1"));

@@ -33,7 +33,7 @@ public class FormsTests
     {
         TestFolder.Use();
         // As FrmMain_Shown does at start: the tables and the default settings row.
-        using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+        using (Databases.SQL.SQLite database = SQLite_User.Instance.SQLite())
             database.Tables.Check(Infrastructure.Shared.Resources.XML("Resources.tables.xml"));
         Database.User.Settings.Insert(new Database.User.SettingItem(true));
 

@@ -14,14 +14,14 @@ static class TestFolder
         string folder = Path.Combine(Path.GetTempPath(), "AmigaDiskValidator.Tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Administrator.db"), Path.Combine(folder, "Administrator.db"));
-        PointAt(SQLLite_User.Instance, folder);
-        PointAt(SQLLite_Administrator.Instance, folder);
+        PointAt(SQLite_User.Instance, folder);
+        PointAt(SQLite_Administrator.Instance, folder);
         return folder;
     }
 
     static void PointAt(object instance, string folder)
     {
-        SQLLite database = (SQLLite)instance.GetType().GetField("mSQLLite", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(instance);
+        SQLite database = (SQLite)instance.GetType().GetField("mSQLite", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(instance);
         database.Dispose();
         database.Keys.Add(new Key(KeyOptionTypes.Path, folder));
     }

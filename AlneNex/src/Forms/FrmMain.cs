@@ -135,7 +135,7 @@ namespace Forms
             using (FrmSplashScreen splash = new FrmSplashScreen(this)) { splash.ShowDialog(); }
 
             // Check system tables.
-            using (Databases.SQL.SQLLite database = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite database = SQLite_User.Instance.SQLite())
             {
                 // Check tables.
                 database.Tables.Check(Shared.Resources.XML("Resources.tables.xml"));

@@ -7,7 +7,7 @@ namespace Database.Administrator
     {
         public static List<CategoryItem> ToList()
         {
-            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_Administrator.Instance.SQLite())
             {
                 // All categories, sorted by Name.
                 return data.Items("SELECT * FROM Categories ORDER BY Name", typeof(CategoryItem)).Cast<CategoryItem>().ToList();

@@ -12,7 +12,7 @@ namespace Database.Administrator
         /// <returns></returns>
         public static List<DataItem> ToList(int categoryid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_Administrator.Instance.SQLite())
             {
                 // Only games with SeriesID 0; games in a series come from FindGamesBySeries.
                 return data.Items("SELECT GameID as ID, Games.Name as Name FROM Games WHERE CategoryID=" + categoryid.ToString() + " AND SeriesID=0", typeof(DataItem)).Cast<DataItem>().ToList();
@@ -26,7 +26,7 @@ namespace Database.Administrator
         /// <returns></returns>
         public static List<GameItem> FindGamesBySeries(int seriesid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_Administrator.Instance.SQLite())
             {
                 // Fills only GameID and Name; other GameItem fields keep their defaults, such as
                 // CategoryID 0.
@@ -41,7 +41,7 @@ namespace Database.Administrator
         /// <returns></returns>
         public static GameItem FindByID(int gameid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_Administrator.Instance.SQLite())
             {
                 // The as cast yields null when no game has this ID.
                 return data.Item("SELECT * FROM Games WHERE GameID=" + gameid.ToString(), typeof(GameItem)) as GameItem;

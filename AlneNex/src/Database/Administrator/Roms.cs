@@ -15,7 +15,7 @@ namespace Database.Administrator
         /// <returns></returns>
         public static List<RomItem> FindRomsByGameID(int gameid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_Administrator.Instance.SQLite())
             {
                 // No ORDER BY, so the order is whatever the database returns.
                 return data.Items("SELECT * FROM Roms WHERE GameID=" + gameid.ToString(), typeof(RomItem)).Cast<RomItem>().ToList();
@@ -29,7 +29,7 @@ namespace Database.Administrator
         /// <returns></returns>
         public static RomItem FindByID(int romid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_Administrator.Instance.SQLite())
             {
                 // The as cast yields null when no rom has this ID.
                 return data.Item("SELECT * FROM Roms WHERE RomID=" + romid.ToString(), typeof(RomItem)) as RomItem;
@@ -43,7 +43,7 @@ namespace Database.Administrator
         /// <returns></returns>
         public static bool Exists(string name)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_Administrator.Instance.SQLite())
             {
                 // Case-insensitive substring match, so disk also matches Disk 1. A null name
                 // becomes empty, and the pattern '%%' matches every row.

@@ -12,7 +12,7 @@ namespace Database.Administrator
         /// <returns>List<DataItem></returns>
         public static List<DataItem> ToList(int categoryid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_Administrator.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_Administrator.Instance.SQLite())
             {
                 // SeriesesID is aliased to ID so rows fit DataItem; IsSeries is not set here.
                 return data.Items("SELECT SeriesesID as ID, Serieses.Name FROM Serieses WHERE CategoryID=" + categoryid.ToString(), typeof(DataItem)).Cast<DataItem>().ToList();

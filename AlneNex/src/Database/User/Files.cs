@@ -16,7 +16,7 @@ namespace Database.User
         public static List<FileItem> ToListByGameID(int gameid)
         {
             // Each call opens its own connection, and the using block disposes it.
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 return data.Items("Select * From Files Where GameID=" + gameid.ToString() + " Order By FileID", typeof(FileItem)).Cast<FileItem>().ToList();                
             }
@@ -27,7 +27,7 @@ namespace Database.User
         /// </summary>
         public static List<FileItem> ToListByParentFileID(int parentfileid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 return data.Items("Select * From Files Where ParentFileID=" + parentfileid.ToString() + " Order By FileID", typeof(FileItem)).Cast<FileItem>().ToList();                
             }
@@ -40,7 +40,7 @@ namespace Database.User
         /// <param name="name"></param>
         public static FileItem Find(int gameid, string name)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 // Single quotes are doubled so the name stays one SQL string literal; It's becomes
                 // It''s. A null name throws at Replace.
@@ -56,7 +56,7 @@ namespace Database.User
         /// <returns></returns>
         public static bool Exists(int gameid, string name)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 FileItem file = data.Item("Select * From Files Where GameID=" + gameid.ToString() + " and Name='" + name.Replace("'", "''") + "'", typeof(FileItem)) as FileItem;
                 return file != null;
@@ -68,7 +68,7 @@ namespace Database.User
         /// </summary>
         public static bool Exists(int romid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 FileItem file = data.Item("Select * From Files Where RomID=" + romid.ToString(), typeof(FileItem)) as FileItem;
                 return file != null;
@@ -83,7 +83,7 @@ namespace Database.User
         /// <returns></returns>
         public static bool ExistsByParent(int parentfileid, string name)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 // Same quoting as Find; matches names only within the given parent.
                 FileItem file = data.Item("Select * From Files Where ParentFileID=" + parentfileid.ToString() + " and Name='" + name.Replace("'", "''") + "'", typeof(FileItem)) as FileItem;
@@ -98,7 +98,7 @@ namespace Database.User
         /// <returns></returns>
         public static bool Insert(FileItem file)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 // True only when the insert call returns a non-zero result.
                 return (data.Insert("Files", file.ToFields()) != 0);
@@ -107,7 +107,7 @@ namespace Database.User
 
         public static bool Delete(int fileid)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 // Only the row with this FileID is removed; rows that name it as ParentFileID are
                 // not touched here.

@@ -11,7 +11,7 @@ namespace Database.User
         /// <returns></returns>
         public static SettingItem Find()
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 // The as cast yields null when no SettingItem comes back.
                 return data.Item("SELECT * FROM Settings WHERE SettingID=1", typeof(SettingItem)) as SettingItem;
@@ -24,7 +24,7 @@ namespace Database.User
         /// <returns></returns>
         public static bool Exists()
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 SettingItem setting = data.Item("SELECT * FROM Settings WHERE SettingID=1", typeof(SettingItem)) as SettingItem;
                 return setting != null;
@@ -38,7 +38,7 @@ namespace Database.User
         /// <returns></returns>
         public static bool Insert(SettingItem setting)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 // SettingID is not sent, because ToFields leaves it out.
                 return (data.Insert("Settings", setting.ToFields()) != 0);
@@ -50,7 +50,7 @@ namespace Database.User
         /// </summary>
         public static bool Update(SettingItem setting)
         {
-            using (Databases.SQL.SQLLite data = SQLLite_User.Instance.SQLLite())
+            using (Databases.SQL.SQLite data = SQLite_User.Instance.SQLite())
             {
                 return (data.Update("Settings", setting.ToFields(), "SettingID=1") != 0);
             }

@@ -9,26 +9,26 @@ namespace Databases.SQL
 {
     public class Tables
     {
-        SQLLite mSQLLite;
+        SQLite mSQLite;
 
-        public Tables(SQLLite sqllite)
+        public Tables(SQLite sqlite)
         {
-            this.mSQLLite = sqllite;
+            this.mSQLite = sqlite;
         }
 
         public bool Exists(string TableName)
         {
             bool ret = false;
 
-            if (!this.mSQLLite.IsOpen)
-                this.mSQLLite.Open();
+            if (!this.mSQLite.IsOpen)
+                this.mSQLite.Open();
 
-            if (this.mSQLLite.IsOpen)
+            if (this.mSQLite.IsOpen)
             {
-                if (this.mSQLLite != null && mSQLLite.IsOpen)
+                if (this.mSQLite != null && mSQLite.IsOpen)
                 {
                     string sql = "SELECT DISTINCT tbl_name from sqlite_master WHERE tbl_name = '" + (TableName ?? String.Empty).Replace("'", "''") + "'";
-                    int n = mSQLLite.ExecuteScalar(sql);
+                    int n = mSQLite.ExecuteScalar(sql);
 
                     if (n > 0)
                         ret = true;
@@ -186,7 +186,7 @@ namespace Databases.SQL
 
             sql += ")";
 
-            mSQLLite.ExecuteNonQuery(sql);
+            mSQLite.ExecuteNonQuery(sql);
         }
 
         private void Update(string tablename, List<Column> columns)
@@ -241,7 +241,7 @@ namespace Databases.SQL
                                 }
                             }
 
-                            mSQLLite.ExecuteNonQuery(sql);
+                            mSQLite.ExecuteNonQuery(sql);
                         }
                     }
                 }
@@ -254,7 +254,7 @@ namespace Databases.SQL
 
             string sql = "PRAGMA table_info(\"" + (tablename ?? String.Empty).Replace("\"", "\"\"") + "\")";
 
-            SQLiteCommand command = new SQLiteCommand(sql, this.mSQLLite.Connection());
+            SQLiteCommand command = new SQLiteCommand(sql, this.mSQLite.Connection());
 
             if (command != null)
             {

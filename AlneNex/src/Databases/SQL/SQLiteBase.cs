@@ -6,7 +6,7 @@ using System.Data.SQLite;
 
 namespace Databases.SQL
 {
-    public abstract class SQLLiteBase : IDisposable
+    public abstract class SQLiteBase : IDisposable
     {
         private string mPath;
         private string mName;
@@ -16,14 +16,14 @@ namespace Databases.SQL
         private KeysCollection mKeys;
         bool mDisposed;
 
-        public SQLLiteBase()
+        public SQLiteBase()
         {
             mVersion = 3;
             mConnection = null;
             this.mDisposed = false;
         }
 
-        public SQLLiteBase(string path, string name)
+        public SQLiteBase(string path, string name)
         {
             this.mVersion = 3;
             this.mConnection = null;
@@ -277,7 +277,7 @@ namespace Databases.SQL
             }
         }
 
-        ~SQLLiteBase()
+        ~SQLiteBase()
         {
             Dispose(false);
         }

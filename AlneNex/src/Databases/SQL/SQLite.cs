@@ -9,11 +9,11 @@ using System.Reflection;
 
 namespace Databases.SQL
 {
-    public class SQLLite : SQLLiteBase
+    public class SQLite : SQLiteBase
     {
         private Tables mTables;
 
-        public SQLLite()
+        public SQLite()
         {
         }
 
