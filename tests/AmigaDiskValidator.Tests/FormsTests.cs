@@ -61,7 +61,7 @@ public class FormsTests
         string target = Directory.CreateDirectory(Path.Combine(folder, "out")).FullName;
 
         using (FrmCopy form = new FrmCopy(new FileNode(1, "games.zip", 1, zip, FileTypes.ZIP, FileStatusTypes.Available)))
-            Call(form, "CopyTo", target);
+            Call(form, "ExtractTo", target);
 
         Assert.Equal(File.ReadAllBytes(zip), File.ReadAllBytes(Path.Combine(target, "games.zip")));
     }

@@ -14,22 +14,32 @@ namespace Forms
     /// </summary>
     public class FrmExtract : Form
     {
-        public FrmExtract(FileNode node)
+        public FrmExtract(FileNode node) : this(node, "Extract", "extracted") { }
+
+        /// <summary>
+        /// FrmCopy is this form under its own words: a zip has no zip as its parent, so it is copied whole.
+        /// </summary>
+        protected FrmExtract(FileNode node, string action, string actionDone)
         {
             InitializeComponent();
             mNode = node;
+            mAction = action;
+            mActionDone = actionDone;
 
             // The same rule as FrmMain's TrvRoms_DrawNode tells an entry from a loose file.
             FileNode parentNode = node.Parent as FileNode;
             if (parentNode != null && parentNode.FileType == FileTypes.ZIP)
                 mZipNode = parentNode;
 
-            this.Text = string.Format("Extract [{0}]", node.Text);
+            this.Text = string.Format("{0} [{1}]", action, node.Text);
+            BtnExtract.Text = action + " to...";
             LblFile.Text = (mZipNode != null) ? string.Format("{0} in {1}", node.Text, mZipNode.FullName) : node.FullName;
         }
 
         private FileNode mNode;
         private FileNode mZipNode;
+        private string mAction;
+        private string mActionDone;
 
         #region Form Events
 
@@ -39,7 +49,7 @@ namespace Forms
         private void BtnExtract_Click(object sender, EventArgs e)
         {
             Dialogs.FolderSelectDialog dialog = new Dialogs.FolderSelectDialog();
-            dialog.Title = "Extract to Folder";
+            dialog.Title = mAction + " to Folder";
             dialog.InitialDirectory = Path.GetDirectoryName((mZipNode ?? mNode).FullName);
 
             if (dialog.ShowDialog(this.Handle))
@@ -49,12 +59,12 @@ namespace Forms
                     try
                     {
                         ExtractTo(dialog.FileName);
-                        message.Show(string.Format("{0} has been extracted to {1}.", mNode.Text, dialog.FileName), "Extract", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        message.Show(string.Format("{0} has been {1} to {2}.", mNode.Text, mActionDone, dialog.FileName), mAction, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         this.Close();
                     }
                     catch (Exception exception)
                     {
-                        message.Show(exception.Message, "Extract failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        message.Show(exception.Message, mAction + " failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -66,7 +76,7 @@ namespace Forms
         /// instead. The scan records an entry by its name only, so the first entry of that name
         /// in the zip is taken.
         /// </summary>
-        private void ExtractTo(string folder)
+        protected void ExtractTo(string folder)
         {
             if (mZipNode == null)
             {
